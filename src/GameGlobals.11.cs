@@ -190,6 +190,13 @@ public static partial class GameGlobals  {
 	}
 	
 	
+	/// <summary>
+	/// Loops the music of the world that presentstage is in: world 1 for stages 0-9, and so on.
+	/// </summary>
+	public static void SetWorldBGM(){
+		PlayBGM("bgm/world"+(presentstage/10+1), true);
+	}
+	
 	public static void PlaySE( int index){
 
 		SEsources[index].clip = SeClips[index];
@@ -329,8 +336,8 @@ public static partial class GameGlobals  {
 			MapObjects[i2].shotnum = br.ReadInt32(); 
 			MapObjects[i2].r1 = br.ReadInt32(); 
 			MapObjects[i2].r2 = br.ReadInt32(); 
-			MapObjects[i2].rt1 = br.ReadInt32(); 
-			MapObjects[i2].rt2 = br.ReadInt32(); 
+			MapObjects[i2].RepeatCount = br.ReadInt32(); 
+			MapObjects[i2].RiseMode = br.ReadInt32(); 
 			MapObjects[i2].ra1 = br.ReadInt32(); 
 			MapObjects[i2].ttime1 = br.ReadInt32(); 
 			MapObjects[i2].ttime2 = br.ReadInt32(); 
@@ -355,14 +362,14 @@ public static partial class GameGlobals  {
 			MapObjects[i2].w = br.ReadSingle();
 			MapObjects[i2].a = br.ReadSingle();
 			MapObjects[i2].ax = br.ReadSingle();
-			MapObjects[i2].ay = br.ReadSingle();
+			MapObjects[i2].VerticalAccel = br.ReadSingle();
 			MapObjects[i2].vw = br.ReadSingle();
 			MapObjects[i2].shotw = br.ReadSingle();
 			MapObjects[i2].shotwh = br.ReadSingle();
-			MapObjects[i2].tr1 = br.ReadSingle();
-			MapObjects[i2].tr2 = br.ReadSingle();
-			MapObjects[i2].tr3 = br.ReadSingle();
-			MapObjects[i2].tr4 = br.ReadSingle();
+			MapObjects[i2].CycleOnTime = br.ReadSingle();
+			MapObjects[i2].CyclePeriod = br.ReadSingle();
+			MapObjects[i2].CycleExtraA = br.ReadSingle();
+			MapObjects[i2].CycleExtraB = br.ReadSingle();
 			MapObjects[i2].shotvw = br.ReadSingle();
 			MapObjects[i2].shotaw = br.ReadSingle();
 			// Combat stats are not in the file and are reset to zero for every loaded object.

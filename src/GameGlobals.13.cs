@@ -770,7 +770,7 @@ dppointer++;
     GoalFlag = (char)0;
     bossnum = -1;
     goalmeter=0;
-    mou = 0;
+    MouTimer = 0;
     InputX = 0;
     VoiceCooldown = 140;
     backjx = 0;
@@ -884,6 +884,62 @@ if(i2==MAX_MONO-1){
     SetMapX();
     // Records this stage as the one the next transition leaves from.
     backstage = presentstage;
+  }
+
+  /// <summary>
+  /// Loads presentstage and places its object records in mono[], from mono[0] on. The stage's
+  /// maxima count its coins A and B and its apples; the counts start at 0.
+  /// </summary>
+  public static void SetMap(int stage){
+    Loadstage();
+    stagescore.maxcoina = 0;
+    stagescore.maxcoinb = 0;
+    stagescore.maxapple = 0;
+    stagescore.coina = 0;
+    stagescore.coinb = 0;
+    stagescore.apple = 0;
+    for(int i=0;i<MapObjectCount;i++){
+      mono[i].OnFlag = TRUE;
+      mono[i].px = MapObjects[i].px;
+      mono[i].py = MapObjects[i].py;
+      mono[i].type = MapObjects[i].type;
+      mono[i].gr = MapObjects[i].gr;
+      mono[i].animmax = MapObjects[i].animmax;
+      mono[i].animsp = MapObjects[i].animsp;
+      mono[i].ReverseFlag = MapObjects[i].ReverseFlag;
+      mono[i].speed = MapObjects[i].speed;
+      mono[i].ttime1 = MapObjects[i].ttime1;
+      mono[i].ttime2 = MapObjects[i].ttime2;
+      mono[i].vx = MapObjects[i].vx0;
+      mono[i].vy = MapObjects[i].vy0;
+      mono[i].CycleOnTime = MapObjects[i].CycleOnTime;
+      mono[i].CyclePeriod = MapObjects[i].CyclePeriod;
+      mono[i].CycleExtraA = MapObjects[i].CycleExtraA;
+      mono[i].CycleExtraB = MapObjects[i].CycleExtraB;
+      mono[i].d1 = tcold1[mono[i].gr];
+      mono[i].c1 = mono[i].Box(mono[i].d1);
+      MapObjects[i].DataFlag = 1;
+      if(mono[i].gr==GCOINA)stagescore.maxcoina++;
+      if(mono[i].gr==GCOINB)stagescore.maxcoinb++;
+      if(mono[i].gr==GAPPLEA||mono[i].gr==GAPPLEB)stagescore.maxapple++;
+    }
+  }
+
+  /// <summary>
+  /// The camera: MapX and MapY put the player in the middle of the screen, held inside the map
+  /// (Mapl..Mapr across, Mapu..Mapd down). Every map object is drawn at its position less MapX.
+  /// </summary>
+  public static void SetMapXInit(){
+    MapX = Players[0].px - ScreenWidth/2;
+    if(MapX > Mapr - ScreenWidth)MapX = Mapr - ScreenWidth;
+    if(MapX < Mapl)MapX = Mapl;
+    MapY = Players[0].py - SCREEN_HEIGHT/2;
+    if(MapY > Mapd - SCREEN_HEIGHT)MapY = Mapd - SCREEN_HEIGHT;
+    if(MapY < Mapu)MapY = Mapu;
+  }
+
+  public static void SetMapX(){
+    SetMapXInit();
   }
 
 /// <summary>

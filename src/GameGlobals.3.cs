@@ -523,7 +523,7 @@ public static void ReadTouchInput(){
 	}else{
 		bukitest = 0;
 	}
-	if(Tap(win[92],128,128) > 0 && WindowFlag == 0){
+	if(TapInput(win[92],128,128) > 0 && WindowFlag == 0){
 		if(bukitest == 0){
 			EdgeInput[2] = 1;
 			PlaySE(WBUKIWIN);

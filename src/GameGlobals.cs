@@ -4,7 +4,7 @@ using UnityEngine;
 /// Every member is static, so this state lives for the whole process and survives scene loads. Only
 /// explicit assignment resets it.
 /// </summary>
-public static class GameGlobals {
+public static partial class GameGlobals {
 	public static int ENDMETER = 100000000;
 		
 	public static bool ButtonFlag=true;
