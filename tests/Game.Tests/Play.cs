@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Kayac.Lobi.SDK;
+using UnityEngine;
+using Xunit;
+
+// All game state is static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays the game through the host as a player would, and reads what it shows and plays.
+/// </summary>
+static class Play {
+	public static StringWriter Log;
+
+	// GameGlobals' statics as the process first has them, taken before any test plays.
+	static readonly (FieldInfo,object)[] Fresh=typeof(GameGlobals).GetFields(BindingFlags.Static|BindingFlags.Public)
+		.Select(f=>(f,Copy(f.GetValue(null)))).ToArray();
+
+	static object Copy(object value){
+		return value is Array a?a.Clone():value;
+	}
+
+	/// <summary>
+	/// A new run of the program: GameGlobals' statics as a fresh process has them, what a saved
+	/// game holds in the preferences, an empty ranking service, then the scene and its start.
+	/// </summary>
+	public static void Start(params (string key,int value)[] saved){
+		foreach(var (f,value) in Fresh)f.SetValue(null,Copy(value));
+		PlayerPrefs.DeleteAll();
+		foreach(var s in saved)PlayerPrefs.SetInt(s.key,s.value);
+		LobiRankingAPIBridge.Clear();
+		LobiCoreBridge.UserName="Player";
+		UnityEngine.Random.InitState(7);
+		Restart();
+	}
+
+	/// <summary>
+	/// Quits and starts again, keeping what was saved.
+	/// </summary>
+	public static void Restart(){
+		Log=new StringWriter();
+		Console.SetOut(Log);
+		Host.Build();
+	}
+
+	public static Host.Shown On(string obj){
+		return Host.Sprites().FirstOrDefault(s=>s.Object==obj);
+	}
+
+	public static bool Shows(string sprite){
+		return Host.Sprites().Any(s=>s.Sprite==sprite);
+	}
+
+	public static void Tap(string obj){
+		Host.Shown s=On(obj);
+		Assert.NotNull(s);
+		Host.Click(s.X,s.Y);
+	}
+
+	public static bool Printed(string line){
+		return Log.ToString().Contains(line);
+	}
+
+	public static bool Playing(int se){
+		return GameGlobals.SEsources[se].isPlaying;
+	}
+
+	/// <summary>
+	/// The music playing, or null.
+	/// </summary>
+	public static string Music(){
+		return GameGlobals.BGMsource.isPlaying?GameGlobals.BGMsource.clip.name:null;
+	}
+
+	/// <summary>
+	/// The number drawNumber shows in win[slot] (ones) up to win[slot+digits-1], read from the sprites.
+	/// </summary>
+	public static int Number(int slot,int digits){
+		int n=0;
+		for(int i=digits-1;i>=0;i--){
+			Host.Shown s=On("win"+(slot+i));
+			if(s!=null&&s.Sprite.StartsWith("window/number_"))n=n*10+int.Parse(s.Sprite.Substring(14))%10;
+		}
+		return n;
+	}
+
+	public static void ToTitle(){
+		Host.Wait(360);
+	}
+
+	public static void ToWorldSelect(){
+		ToTitle();
+		Tap("win12");
+		Host.Wait(60);
+	}
+
+	/// <summary>
+	/// From world select into world 1's stage map, with the hero at stage 1-1.
+	/// </summary>
+	public static void ToStageMap(){
+		ToWorldSelect();
+		Tap("win126");
+		Host.Wait(60);
+	}
+
+	/// <summary>
+	/// Into stage 1-1, past its tutorial card while the stage is not cleared.
+	/// </summary>
+	public static void ToStage(){
+		ToStageMap();
+		Tap("win126");
+		if(GameGlobals.worldstage[0].ClearFlag==0){
+			Host.Wait(100);
+			Host.Click(400,300);
+		}
+		Host.Wait(60);
+	}
+}
