@@ -118,4 +118,45 @@ static class Play {
 		}
 		Host.Wait(60);
 	}
+
+	public static Player Hero{
+		get{return GameGlobals.Players[0];}
+	}
+
+	// Where the stages' course wants a jump: the step at 640, the pit at 1280, the block at 2112.
+	public static readonly float[] Course={590,1250,2070};
+
+	/// <summary>
+	/// Holds right until the hero reaches x (or the stage ends), pressing Jump for one frame
+	/// once past each of the places given.
+	/// </summary>
+	public static void RunTo(float x,params float[] jumps){
+		int next=0;
+		Input.SetKey("right",true);
+		for(int i=0;i<3000&&Hero.px<x&&Hero.OnFlag==GameGlobals.TRUE&&GameGlobals.WindowFlag==GameGlobals.FALSE;i++){
+			bool jump=next<jumps.Length&&Hero.px>=jumps[next];
+			if(jump)next++;
+			Input.SetKey("Jump",jump);
+			Host.Frame();
+		}
+		Input.SetKey("right",false);
+		Input.SetKey("Jump",false);
+		Host.Frame();
+	}
+
+	public static void Jump(){
+		Host.Hold("Jump",1);
+	}
+
+	/// <summary>
+	/// The highest point (least y) the hero reaches in the frames given.
+	/// </summary>
+	public static float Top(int frames){
+		float top=Hero.py;
+		for(int i=0;i<frames;i++){
+			Host.Frame();
+			top=Math.Min(top,Hero.py);
+		}
+		return top;
+	}
 }
