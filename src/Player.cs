@@ -19,17 +19,15 @@ public class Player : Monos {
 	public float movex;
 
 	public override void InitMap(){
+		base.InitMap();
 		OnFlag=GameGlobals.TRUE;
-		downsp=0;
 		movex=0;
-		JumpFlag=GameGlobals.FALSE;
-		blocknum=-1;
-		muki=GameGlobals.RIGHT;
 		GameGlobals.DoubleJumpFlag=0;
 	}
 
 	/// <summary>
-	/// (Re)enters presentstage: full hp, empty meters and counts, the stage and its music anew.
+	/// (Re)enters presentstage: full hp, empty meters and counts (SetMap empties the item counts),
+	/// the stage and its music anew.
 	/// </summary>
 	public void DeathPena2(){
 		maxhp=100+GameGlobals.items.lifeup*10;
@@ -37,9 +35,6 @@ public class Player : Monos {
 		shotsmeter=0;
 		shotmmeter=0;
 		starmeter=0;
-		GameGlobals.stagescore.coina=0;
-		GameGlobals.stagescore.coinb=0;
-		GameGlobals.stagescore.apple=0;
 		GameGlobals.stagescore.damagenum=0;
 		GameGlobals.stagescore.score=0;
 		GameGlobals.InitMap();

@@ -14,6 +14,7 @@ public class StageTests {
 		Assert.Equal(GameGlobals.FALSE,GameGlobals.WindowFlag);
 		Assert.Equal(new Host.Shown("player","char/unityall_"+GameGlobals.Players[0].animp,128,362),Play.On("player"));
 		Assert.Equal("stage/stagepng/mapchip22_0",Play.On("mono0").Sprite);
+		Assert.Equal("window/heart_0",Play.On("bg1").Sprite);
 		Assert.True(Play.Shows("stage/object/coina_0"));
 		Assert.True(Play.Shows("char/zako/zakoall_0"));
 		Assert.True(Play.Shows("stage/object/goal_0"));
@@ -154,6 +155,18 @@ public class StageTests {
 		Assert.Equal(GameGlobals.WDEAD,GameGlobals.WindowFlag2);
 		Host.Wait(40);
 		Assert.True(Play.Shows("window/failed_"+GameGlobals.wgfont));
+	}
+
+	[Fact]
+	public void LosingAllHpEndsInGameOverWhereTheHeroStands(){
+		Play.Start(("c0",1));
+		Play.ToStage();
+		Play.RunTo(1460,Play.Course);
+		for(int i=0;i<20000&&Play.Hero.OnFlag==GameGlobals.TRUE;i++)Host.Frame();
+		Assert.Equal(5,GameGlobals.stagescore.damagenum);
+		Assert.Equal((char)GameGlobals.DEAD,Play.Hero.OnFlag);
+		Assert.Equal(GameGlobals.WDEAD,GameGlobals.WindowFlag2);
+		Assert.Equal(11000+(int)Play.Hero.px/10,GameGlobals.yourdownpoint);
 	}
 
 	[Fact]
