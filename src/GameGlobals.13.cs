@@ -904,8 +904,6 @@ if(i2==MAX_MONO-1){
       mono[i].py = MapObjects[i].py;
       mono[i].type = MapObjects[i].type;
       mono[i].gr = MapObjects[i].gr;
-      mono[i].animmax = MapObjects[i].animmax;
-      mono[i].animsp = MapObjects[i].animsp;
       mono[i].ReverseFlag = MapObjects[i].ReverseFlag;
       mono[i].speed = MapObjects[i].speed;
       mono[i].ttime1 = MapObjects[i].ttime1;

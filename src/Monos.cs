@@ -11,8 +11,6 @@ public class Monos {
 	public int type;
 	public int gr;
 	public int animp;
-	public int animmax;
-	public int animsp;
 	public int muki;
 	public float px;
 	public float py;
@@ -44,7 +42,6 @@ public class Monos {
 	public virtual void InitMap(){
 		OnFlag=GameGlobals.FALSE;
 		timemeter=0;
-		liftmeter=0;
 		animp=0;
 		muki=GameGlobals.RIGHT;
 		downsp=0;
@@ -66,7 +63,6 @@ public class Monos {
 
 	public virtual void MoveAll(){
 		timemeter++;
-		if(animmax>1&&animsp>0)animp=timemeter/animsp%animmax;
 		Player p=GameGlobals.Players[0];
 		bool hit=p.OnFlag!=GameGlobals.DEAD&&GameGlobals.Collision(p.Box(p.b1),Box(d1))>0;
 		if(type==GameGlobals.ITEM){
