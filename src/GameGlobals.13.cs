@@ -904,6 +904,8 @@ if(i2==MAX_MONO-1){
       mono[i].py = MapObjects[i].py;
       mono[i].type = MapObjects[i].type;
       mono[i].gr = MapObjects[i].gr;
+      // A medal shows its kind (mtype), as the trophy banner draws medals.
+      if(mono[i].gr==GMEDIA)mono[i].animp = MapObjects[i].mtype*2;
       mono[i].ReverseFlag = MapObjects[i].ReverseFlag;
       mono[i].speed = MapObjects[i].speed;
       mono[i].ttime1 = MapObjects[i].ttime1;

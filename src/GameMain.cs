@@ -10,6 +10,9 @@ public class GameMain : MonoBehaviour {
 		// A 480-high virtual screen; its width follows the device between 4:3 and 16:9.
 		GameGlobals.ScreenWidth=Mathf.Clamp(Screen.width*480/Screen.height,GameGlobals.fx43,GameGlobals.SCW);
 		GameGlobals.Android=Application.platform==RuntimePlatform.Android;
+		// The ads are placed in device pixels.
+		GameGlobals.devicex=Screen.width;
+		GameGlobals.devicey=Screen.height;
 		// Sorting follows the draw order: backgrounds, objects, the player, the sea, then windows.
 		for(int i=0;i<GameGlobals.MAX_BG;i++){
 			GameGlobals.BackgroundSprites[i]=new GameObject("bg"+i);

@@ -82,6 +82,28 @@ public class Monos {
 				GameGlobals.PlaySE(GameGlobals.WRINNGO);
 				GameGlobals.ItemGetVoice3();
 				OnFlag=GameGlobals.FALSE;
+			}else if(gr==GameGlobals.GMEDIA){
+				// A medal's kind is its stage record's mtype, as a trophy grants it.
+				int k=GameGlobals.MapObjects[thisnum].mtype;
+				GameGlobals.items.media[k]++;
+				GameGlobals.items.mega+=GameGlobals.items.mediamega[k];
+				GameGlobals.PlaySE(GameGlobals.WMEDIA);
+				GameGlobals.ItemGetVoice2();
+				OnFlag=GameGlobals.FALSE;
+			}else if(gr==GameGlobals.GUKANN){
+				GameGlobals.items.ukann++;
+				GameGlobals.PlaySE(GameGlobals.WUKANN);
+				GameGlobals.ItemGetVoice4();
+				OnFlag=GameGlobals.FALSE;
+			}else if(gr==GameGlobals.GLIFEUP){
+				GameGlobals.items.lifeup++;
+				GameGlobals.PlaySE(GameGlobals.WLIFEUP);
+				GameGlobals.ItemGetVoice4();
+				OnFlag=GameGlobals.FALSE;
+			}else if(gr==GameGlobals.GCITEM){
+				GameGlobals.items.stageitem[GameGlobals.presentstage]=1;
+				GameGlobals.AssetBVoice();
+				OnFlag=GameGlobals.FALSE;
 			}else if(gr==GameGlobals.GBANE&&p.downsp>=0){
 				// The spring throws the player higher than a jump and gives the double jump back.
 				p.downsp=-p.jumppower*1.5f;

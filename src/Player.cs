@@ -64,7 +64,13 @@ public class Player : Monos {
 		if(OnFlag==GameGlobals.DEAD)return;
 		timemeter++;
 		downsp+=gravity;
+		float oldy=py;
 		GameGlobals.CharMovek(ref px,ref py,ref downsp,movex,downsp,ref d1,ref JumpFlag,ref BlockFlag,ref blocknum,type,thisnum);
+		// Falling through the water line splashes; drawWin shows it while sprashmeter counts down.
+		if(GameGlobals.SeaFlag>0&&oldy<GameGlobals.seameter&&py>=GameGlobals.seameter){
+			GameGlobals.sprashmeter=15;
+			GameGlobals.PlaySE(GameGlobals.WWATER);
+		}
 		if(py+d1.py1>GameGlobals.Mapd||hp<=0){
 			OnFlag=(char)GameGlobals.DEAD;
 			GameGlobals.yourdownpoint=(GameGlobals.presentstage/10+1)*10000+(GameGlobals.presentstage%10+1)*1000+(int)px/10;

@@ -300,7 +300,8 @@ namespace UnityEngine{
 		}
 
 		public void CallStatic(string methodName, params object[] args){
-			Console.WriteLine("Android: " + ShortName + ".CallStatic " + methodName);
+			// The arguments follow, all but the activity, so the icon ads' places show.
+			Console.WriteLine("Android: " + ShortName + ".CallStatic " + methodName + string.Concat(Array.ConvertAll(Array.FindAll(args, a => !(a is AndroidJavaObject)), a => " " + a)));
 		}
 	}
 }

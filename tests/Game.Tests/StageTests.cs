@@ -105,6 +105,51 @@ public class StageTests {
 	}
 
 	[Fact]
+	public void MedalsTheKeyTheLifeUpAndTheStageItemRaiseTheirCounts(){
+		Play.Start(("c0",1));
+		Play.ToStage();
+		Assert.True(Play.Shows("stage/object/mediaall_0"));
+		Assert.True(Play.Shows("stage/object/mediaall_2"));
+		Play.RunTo(1180,590);
+		// The life-up hangs where only a double jump reaches.
+		Play.Jump();
+		Host.Wait(25);
+		Play.Jump();
+		Host.Wait(60);
+		Assert.Equal(1,GameGlobals.items.lifeup);
+		Assert.Equal(110,Play.Hero.maxhp);
+		Play.RunTo(4000,1250,2070);
+		Assert.Equal(new[]{1,1,0,0,0,0,0,0},GameGlobals.items.media);
+		Assert.Equal(1+122,GameGlobals.items.mega);
+		Assert.Equal(1,GameGlobals.items.ukann);
+		Assert.Equal(1,GameGlobals.items.stageitem[0]);
+		Assert.False(Play.Shows("stage/object/mediaall_0"));
+		Host.Wait(500);
+		Play.Tap("win76");
+		Assert.Equal(1,PlayerPrefs.GetInt("stageitem0"));
+	}
+
+	[Fact]
+	public void FallingBackIntoTheWaterSplashes(){
+		Play.Start(("c12",1),("c20",1));
+		Play.ToWorldSelect();
+		Play.Tap("win38");
+		Host.Wait(120);
+		Play.Tap("win126");
+		Host.Wait(60);
+		Play.Tap("win126");
+		Host.Wait(60);
+		Assert.Equal(20,GameGlobals.presentstage);
+		Assert.Equal(0,GameGlobals.sprashmeter);
+		Play.Jump();
+		for(int i=0;i<100&&GameGlobals.sprashmeter==0;i++)Host.Frame();
+		Assert.True(Play.Playing(GameGlobals.WWATER));
+		Assert.Equal(new Host.Shown("win15","stage/object/sprash_1",(int)(Play.Hero.px-GameGlobals.MapX),320),Play.On("win15"));
+		Host.Wait(15);
+		Assert.Null(Play.On("win15"));
+	}
+
+	[Fact]
 	public void TheEnemyHurtsFromTheSideOnceAndIsBeatenByAStomp(){
 		Play.Start(("c0",1));
 		Play.ToStage();
