@@ -141,8 +141,8 @@ public static partial class GameGlobals
         for (var mediaIndex = 0; mediaIndex < 8; mediaIndex++)
         {
             key = "media" + mediaIndex;
-            // The media, stageitem, shopitem and buki loops read without a default, so a missing
-            // key gives 0.
+            // The media, stageitem and shopitem loops read without a default, so a missing key
+            // gives 0.
             items.media[mediaIndex] = PlayerPrefs.GetInt(key);
         }
         for (var stageIndex = 0; stageIndex < MAX_STAGE; stageIndex++)
@@ -158,10 +158,9 @@ public static partial class GameGlobals
         for (var weapon = 0; weapon < 9; weapon++)
         {
             key = "buki" + weapon;
-            var owned = PlayerPrefs.GetInt(key);
-            // Only a stored 1 counts as owned. Any other value, or a missing key, gives false, and
-            // that includes weapon 0. So the items.buki[0] = true default set earlier is kept only
-            // when the stored value is exactly 1.
+            var owned = PlayerPrefs.GetInt(key, items.buki[weapon] ? 1 : 0);
+            // Only a stored 1 counts as owned, and any other stored value gives false. A missing
+            // key keeps the default set earlier, so weapon 0 stays owned.
             if (owned == 1)
             {
                 items.buki[weapon] = true;

@@ -580,12 +580,12 @@ if(number/10000>0){
         rankname[namei] = rankname[namei].Remove(fuyu,rankname[namei].Length-fuyu);
 		}
 		// Names containing 地点 are dropped and not counted, so namenum counts kept names only.
+		// Their slot stays, as null, so each name keeps the index of its score.
 		if(rankname[namei].IndexOf("地点")!=-1){
 		rankname[namei]=null;
 		namenum = namenum-1;
-		}else{
-		namei++;
 		}
+		namei++;
       }
       if(numberflag==1){
         ranknum[numi] = string.Copy(rankdata[j]);
@@ -611,7 +611,7 @@ int cuscontinue;
 int l;
 long lows;
     // Each score's low five digits are the fall point packed in SetLobiRanking. A point is skipped
-    // if it is 0, equals the player's own point, or is already stored.
+    // if it is 0, equals the player's own point, is already stored, or its name was dropped.
     for(int k=0;k<numnum;k++){
 lows = Convert.ToInt64(ranknum[k]);
 l = (int)(lows%100000);
@@ -625,7 +625,7 @@ cuscontinue=0;
 		if(yourdownpoint==l){
 		cuscontinue=1;
 		}
-if(l==0){
+if(l==0||rankname[k]==null){
 cuscontinue=1;
 }
 if(cuscontinue==0){
@@ -782,6 +782,8 @@ dppointer++;
     // Stages listed here start with water at the given height. Every other stage clears SeaFlag
     // and seameter.
     if(presentstage==0){
+    SeaFlag=0;
+    seameter=0;
     }else if(presentstage==20){
           SeaFlag=TRUE;
       seameter=320;

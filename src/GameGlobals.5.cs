@@ -154,7 +154,6 @@ using System;
 			rendererwin[j].color = new Color(1f,1f,1f,1f);
 			win[j].DrawSprited();
 		}
-		BossFlag = false;
 
 		//スコアはココにかく
 
@@ -194,12 +193,10 @@ using System;
 		win[5].DrawSprited();
 
 		// The score is a weighted share of pickups, with a maximum of 6000 + 2000 + 2000 = 10000.
-		// It is only recomputed when every maximum is non-zero, which avoids division by zero;
-		// otherwise the previous value remains.
-		if(stagescore.maxapple > 0 && stagescore.maxcoina > 0 && stagescore.maxcoinb > 0){
-			stagescore.score = (int)((6000f*stagescore.coina/stagescore.maxcoina ) + 
-			(2000f*stagescore.coinb/ stagescore.maxcoinb) + (2000f*stagescore.apple/stagescore.maxapple)) ;
-		}			
+		// It is recomputed every frame; a kind with a maximum of zero adds nothing, which avoids
+		// division by zero.
+		stagescore.score = (int)((stagescore.maxcoina > 0 ? 6000f*stagescore.coina/stagescore.maxcoina : 0) +
+		(stagescore.maxcoinb > 0 ? 2000f*stagescore.coinb/ stagescore.maxcoinb : 0) + (stagescore.maxapple > 0 ? 2000f*stagescore.apple/stagescore.maxapple : 0)) ;
 
 		// Each hit costs 5 points of damage, capped at 70, and damage is scaled by 100. Example: 3
 		// hits give 15, so 1500 is subtracted; the most ever taken is 7000.
@@ -232,7 +229,6 @@ using System;
 		}else{
 			win[j].OnFlag = GameGlobals.FALSE;
 		}
-		magma = false;
 		if(SeaFlag > 0){
 			SeaActor.OnFlag = TRUE;
 			SeaActor.gr = GSEA;
@@ -270,6 +266,7 @@ using System;
 		}else{
 			SeaActor.OnFlag = FALSE;
 		}
+		magma = false;
 		
 		//スマホ用ボタン
 		j = 92;
@@ -750,6 +747,7 @@ using System;
 			rendererwin[j].color = new UnityEngine.Color(1f,1f,1f,1f);
 			win[j].DrawSprited();
 		}
+		BossFlag = false;
 		//暗闇
 		j = 149;
 			// Stages 30-39 draw a darkness mask centred on the player, except on the world map.
@@ -824,8 +822,9 @@ using System;
 		    if(items.nowday > backday){
 			    items.dayly = 1;
 		    }
-		    // Week change is judged by the packed date divided by 7.
-		    if(items.nowday/7 > backday/7){
+		    // A new week starts on Sunday: the bonus comes when the last date seen lies before this
+		    // week's Sunday.
+		    if(backday == 0 || new DateTime(backday/10000, backday/100%100, backday%100) < thisDay.Date.AddDays(-(int)thisDay.DayOfWeek)){
 			    items.weekly = 1;
 		    }
 	        }

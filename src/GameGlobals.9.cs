@@ -247,17 +247,17 @@ public static partial class GameGlobals{
 						GameGlobals.GameoverVoice ();
 						// The death is counted at winc 70, together with the game-over voice.
 						GameGlobals.systemdata.dead++;
-						// This reassigns dc at winc 70, after DeathGrade was already set on frame
-						// 1, so it does not change the stored grade.
+						// This regrades at winc 70, after DeathGrade was set on frame 1, so it
+						// writes the stored grade itself.
 						if (GameGlobals.jikimeter == 0) {
 							if (GameGlobals.DeathRoll == 0) {
-								dc = 0;
+								GameGlobals.DeathGrade = 0;
 							}
 							if (GameGlobals.DeathRoll == 1) {
-								dc = 1;
+								GameGlobals.DeathGrade = 1;
 							}
 							if (GameGlobals.DeathRoll == 2) {
-								dc = 0;
+								GameGlobals.DeathGrade = 0;
 							}
 
 						}

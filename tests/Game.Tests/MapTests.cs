@@ -156,6 +156,8 @@ public class MapTests {
 		Host.Wait(60);
 		Play.Restart();
 		Assert.Equal(3,GameGlobals.items.ukann);
+		// The first weapon is owned from the first run on.
+		Assert.True(GameGlobals.items.buki[0]);
 		Assert.Equal(0,GameGlobals.items.weekly);
 		Play.ToWorldSelect();
 		Play.Tap("win129");

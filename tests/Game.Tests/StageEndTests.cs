@@ -87,6 +87,9 @@ public class StageEndTests {
 		Play.Start(("c0",1));
 		LobiCoreBridge.UserName="Alice";
 		LobiRankingAPIBridge.SendRanking("ll","SendRankingCallback","rakka",26121400000000L+11050);
+		// A name with 地点 is dropped with its point, here as the last entry of the reply.
+		LobiCoreBridge.UserName="Bob地点";
+		LobiRankingAPIBridge.SendRanking("ll","SendRankingCallback","rakka",11070);
 		LobiCoreBridge.UserName="Player";
 		Play.ToStage();
 		Play.RunTo(1400,590);
