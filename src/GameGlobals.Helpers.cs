@@ -7,18 +7,13 @@ public static partial class GameGlobals  {
 	
 	public static int rand(int M){
 		
-		int i;
-		i = UnityEngine.Random.Range(0,M);
-		return i;
+		return UnityEngine.Random.Range(0,M);
 		
 	}
 	
 	public static float rand(float M){
 		
-		float i;
-		i = UnityEngine.Random.Range(0,M);
-				
-		return i;
+		return UnityEngine.Random.Range(0,M);
 	}
 	
 	// pixelx to reax
@@ -26,31 +21,26 @@ public static partial class GameGlobals  {
 	public static float ToScreenX( float px ){
 		// This maps the 854-pixel-wide design screen to world units centered on 0. For example,
 		// px=854 becomes WorldCenterX.
-		px = (px - 427) * WorldCenterX/427;
-		
-		return px;
+		return (px - 427) * WorldCenterX/427;
 	}
 
 
 	public static float ToScreenY(float py){
 		
-		py = (py - 240) * WorldCenterY/240;
 		// Negated because the pixel y axis grows downward while the world y axis grows upward.
-		return -py;
+		return -((py - 240) * WorldCenterY/240);
 	}
 	
 	//text px py
 	public static float retextpx(float px){
 		
-		px = px / (854);
-		return px;
+		return px / (854);
 	}
 	
 	public static float retextpy(float py){
 		
 		// This flips y to a 0–1 fraction measured from the bottom: 480→0, 0→1.
-		py = (480 - py)/480;
-		return py;
+		return (480 - py)/480;
 	}
 	
 	
@@ -283,20 +273,15 @@ public static partial class GameGlobals  {
 	
 	//*********** load データ
 	public static void Loadstage(){
-		string name;
-
 		if(presentworld == 7){
 			presentstage = spstage * 10 + 5 + presentstage%5;
 			
 		}
 		
 
-		name = "stage/stagedata/stage" + presentstage;
+		stagedata = Resources.Load("stage/stagedata/stage" + presentstage) as TextAsset;
 		
-		stagedata = Resources.Load(name) as TextAsset;
-		
-		MemoryStream stream = new MemoryStream(stagedata.bytes);
-		BinaryReader br = new BinaryReader(stream);
+		BinaryReader br = new BinaryReader(new MemoryStream(stagedata.bytes));
 		
 		// The file stores the map column by column: the outer loop runs over width, while MapData
 		// is indexed [row, column]. Changing the loop order breaks every existing stage file.

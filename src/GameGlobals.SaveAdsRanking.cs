@@ -180,9 +180,7 @@ key = "stageitem"+presentstage;
     }
     for(int i=0;i<9;i++){
       key = "buki"+i;
-int j;
-    if(items.buki[i]==true){ j = 1;}else{j = 0;}
-      PlayerPrefs.SetInt( key , j );
+      PlayerPrefs.SetInt( key , items.buki[i] ? 1 : 0 );
     }
     for(int i=0;i<MAX_TORO;i++){
       key = "toro"+i;
@@ -547,9 +545,7 @@ if(number/10000>0){
   /// dropped and the text is cut at the next quote.
   /// </summary>
   public static void Jsontest(string message){
-    string target;
-    target = message;
-    rankdata = target.Split(new char[] {':'});
+    rankdata = message.Split(new char[] {':'});
     namenum = 0;
     numnum = 0;
     int nameflag = 0;

@@ -279,12 +279,10 @@ public static void JumpVoice(){
 	}
 }
 public static void WorldStartVoice(){
-	int wslimit = rand(7)+1;
-	PlayVoice(VIDO,20+wslimit);
+	PlayVoice(VIDO,20+rand(7)+1);
 }
 public static void WorldMoveVoice(){
-	int wmlimit = rand(20)+1;
-	PlayVoice(VIDO,wmlimit);
+	PlayVoice(VIDO,rand(20)+1);
 }
 public static void BossWinVoice(){
 }
@@ -385,7 +383,7 @@ public static void LoadClearVoicet(){
 public static void LoadClearVoice(){
 			// The old clip reference is dropped before UnloadUnusedAssets so the previous clear
 			// voice can actually be freed before the new one is loaded.
-			Voice[VCLEAR,1] = (AudioClip)null;
+			Voice[VCLEAR,1] = null;
 			Resources.UnloadUnusedAssets();
 
 			string wvnp;
@@ -437,7 +435,7 @@ public static void LoadGameoverVoicet(){
 public static void LoadGameoverVoice(){
 			// As with the clear voice, the reference is released first so the unload can free the
 			// previous gameover clip.
-			Voice[VGAMEOVER,1] = (AudioClip)null;
+			Voice[VGAMEOVER,1] = null;
 			Resources.UnloadUnusedAssets();
 
 			string wvnp;
@@ -561,8 +559,7 @@ public static void ReadTouchInput(){
 	if(PointerFlag==false && WindowFlag == 0){
 	      for (int i=0;i<countm;i++) {
 		        Touch touch = Input.GetTouch(i);
-		        Vector2 t = touch.position;
-		        touchpx = t.x * ScreenWidth / Screen.width;
+		        touchpx = touch.position.x * ScreenWidth / Screen.width;
 		        touchpy = 480 - touch.position.y * 480 / Screen.height;
 			// A touch released over the jump area raises the release edge for slot 0.
 			if(touch.phase==TouchPhase.Ended || touch.phase==TouchPhase.Canceled){
@@ -680,7 +677,7 @@ public static void RunFrame(){
 	}
       // The player moves only when no window is open, or when FirstMoveFlag allows movement under
       // a window.
-      if(WindowFlag==FALSE || FirstMoveFlag > (char)0)  Players[0].TapMoveAll(); //受付後動くやつ
+      if(WindowFlag==FALSE || FirstMoveFlag > '\0')  Players[0].TapMoveAll(); //受付後動くやつ
 
 	DrawWorld();
 	DrawShop();

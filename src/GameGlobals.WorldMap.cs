@@ -65,8 +65,8 @@ public static partial class GameGlobals {
 				// Each frame moves a fixed 4 px along the straight line to the target, whatever
 				// the distance.
 				float angle = Mathf.Atan2(wjmpy - WorldJumpY, wjmpx - WorldJumpX);
-				WorldJumpX = WorldJumpX + (float) walkSpeed * Mathf.Cos(angle);
-				WorldJumpY = WorldJumpY + (float) walkSpeed * Mathf.Sin(angle);
+				WorldJumpX = WorldJumpX + walkSpeed * Mathf.Cos(angle);
+				WorldJumpY = WorldJumpY + walkSpeed * Mathf.Sin(angle);
 				WRunFlag = TRUE;
 				// Facing while walking depends on which side of the target the hero is on. A
 				// nonzero worldscroll then overrides it.
@@ -102,7 +102,7 @@ public static partial class GameGlobals {
 			// playerIndex is still 0 at this point; it only becomes 125 further down.
 			if (COL && WRunFlag == 0) {
 				win[index].px = win[playerIndex].px + 43;
-				win[index].py = win[playerIndex].py - 56 + 3 * Mathf.Cos((float) timemeterall / 10f);
+				win[index].py = win[playerIndex].py - 56 + 3 * Mathf.Cos(timemeterall / 10f);
 			}
 			index = 10;
 			win[index].OnFlag = TRUE;
@@ -1974,7 +1974,7 @@ public static partial class GameGlobals {
 				win[index].gr = GWCHALLENGE;
 				win[index].animp = 0;
 				win[index].px = win[playerIndex].px + 36;
-				win[index].py = win[playerIndex].py - 53 + 3 * Mathf.Cos((float) timemeterall / 10f);
+				win[index].py = win[playerIndex].py - 53 + 3 * Mathf.Cos(timemeterall / 10f);
 				win[index].DrawSprited();
 			}
 			index = 123;

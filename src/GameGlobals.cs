@@ -770,7 +770,7 @@ public static UnityEngine.Sprite[][] sprite=new UnityEngine.Sprite[GameGlobals.M
 	public static int[] EdgeInputCheck=new int[4];
 	public static int[] EdgeOutputCheck=new int[4];
 	
-	public static int MoveInput=(int)0;
+	public static int MoveInput=0;
 	
 	public static Monos[] mono=new Monos[MAX_MONO];
 	
