@@ -34,13 +34,13 @@ public static partial class GameGlobals  {
 	//text px py
 	public static float retextpx(float px){
 		
-		return px / (854);
+		return px / SCW;
 	}
 	
 	public static float retextpy(float py){
 		
 		// This flips y to a 0–1 fraction measured from the bottom: 480→0, 0→1.
-		return (480 - py)/480;
+		return (SCREEN_HEIGHT - py)/SCREEN_HEIGHT;
 	}
 	
 	
@@ -516,13 +516,13 @@ public static partial class GameGlobals  {
 		
 			// This rescales the x position from a 640-wide layout to 854 wide, multiplied by
 			// FxScale.
-			worldstage[stage].px=(int)(px * 854 * FxScale / 640);
+			worldstage[stage].px=(int)(px * SCW * FxScale / fx43);
 		
 			// On wide screens, stages in slots 3–4 of a world (except world 9) are shifted left by
 			// 84 px at 854 or wider, and by 36 px at 720 or wider.
 			if(stage % 5 >= 3 && stage/10 != 9){
 			
-				if(ScreenWidth >= 854){
+				if(ScreenWidth >= SCW){
 					
 					worldstage[stage].px -=  36*2+12;
 					

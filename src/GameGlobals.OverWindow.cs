@@ -371,13 +371,13 @@ public static partial class GameGlobals{
      for(int i=0;i<10;i++){
      //星
      win_n2=20+i;
-     float t=winc*(i*77%100/50.0f+2)*854f*FxScale/640f;
+     float t=winc*(i*77%100/50.0f+2)*SCW*FxScale/fx43;
      win[win_n2].OnFlag=TRUE;
      win[win_n2].gr=GSTAR;
      win[win_n2].animp=0;
      // Each star gets a fixed starting point from its index and drifts with winc on an
      // index-dependent speed. It wraps modulo 740 and 580.
-     win[win_n2].px=-50+(int)(1168830f+t+(i+3)*177+30)%740*854f*FxScale/640f;
+     win[win_n2].px=-50+(int)(1168830f+t+(i+3)*177+30)%740*SCW*FxScale/fx43;
      win[win_n2].py=-50+(int)(579950-t+(i+3)*(i+5)*177)%580;
      rendererwin[win_n2].color=new Color(1,1,1,1);
      win[win_n2].DrawSprited();
@@ -416,7 +416,7 @@ public static partial class GameGlobals{
      win[win_n].DrawSprited();
      }
 
-     int gap2=(int)((ScreenWidth-640)*0.8f);
+     int gap2=(int)((ScreenWidth-fx43)*0.8f);
      int moveletn=-50;
      int rowgap=42;
      int moveg=25;
@@ -777,7 +777,7 @@ public static partial class GameGlobals{
        win[126].timemeter=0;
        upw=1;
       }
-      dnmeter=(int)((float)(scoreall+addscore-dnh[dann+1])*300f/(dnh[dann+2]-dnh[dann+1]));
+      dnmeter=(int)((scoreall+addscore-dnh[dann+1])*300f/(dnh[dann+2]-dnh[dann+1]));
      }
     }
     else dnmeter=(int)((scoreall-dnh[dann])*300f/(dnh[dann+1]-dnh[dann]));
@@ -996,7 +996,7 @@ public static partial class GameGlobals{
      win[win_n2].animp=0;
      // Drops are spread across a 640-wide layout scaled to 854*FxScale, and they fall at
      // index-dependent speeds modulo 580.
-     win[win_n2].px=(int)((20+((i+3)*177+30)%(640-40))*854f*FxScale/640f);
+     win[win_n2].px=(int)((20+((i+3)*177+30)%(640-40))*SCW*FxScale/fx43);
      win[win_n2].py=-50+(int)((i+3)*(i+5)*177+winc*(i*77%100/100.0f+2))%580;
      win[win_n2].DrawSprited();
      }

@@ -76,7 +76,7 @@ using System;
 
 		// Window indices 168-170 are reserved for the three landing markers, and 167 for the
 		// player's own.
-		int j = (int)(168);
+		int j = 168;
 		if(stagetime > 4){
 			for(int i2=0; i2<3; i2++){
 				
@@ -86,9 +86,9 @@ using System;
 					// A 120-frame cycle: alpha rises 0 to 1 over 40 frames, falls back over 40
 					// frames, then stays 0 for 40 frames.
 					if(timemeterall % 120 <40){
-						am = (float)((timemeterall % 40)/40f);
+						am = (timemeterall % 40)/40f;
 					}else if(timemeterall %120 <80){
-						am = (float)(1 - (timemeterall %40)/40f);
+						am = 1 - (timemeterall %40)/40f;
 					}
 					gotxt[i2].SetActive(true);
 					gotxt[i2].transform.localPosition = new Vector3(retextpx(win[j+i2].px),retextpy(416),0);
@@ -123,9 +123,9 @@ using System;
 					// An 80-frame cycle with no hidden phase: rise over 40 frames, then fall over
 					// 40 frames.
 					if(timemeterall % 80 <40){
-						am = (float)((timemeterall % 40)/40f);
+						am = (timemeterall % 40)/40f;
 					}else if(timemeterall %80 <80){
-						am = (float)(1 - (timemeterall %40)/40f);
+						am = 1 - (timemeterall %40)/40f;
 					}
 					rendererwin[j].color = new Color(1f,1f,1f,am);
 					win[j].DrawSprited();
@@ -181,13 +181,13 @@ using System;
 			scorehasi = 96;
 		}
 
-		scorex = (int)(ScreenWidth /2 + scorehasi);
+		scorex = ScreenWidth /2 + scorehasi;
 		scorey = 19;
 		
 		win[5].OnFlag = TRUE;	
 		win[5].gr = GameGlobals.GFONT;
 		win[5].animp = 0;
-		win[5].px = (int)(ScreenWidth /2 + scorehasi);
+		win[5].px = ScreenWidth /2 + scorehasi;
 		win[5].py = scoreb;
 		rendererwin[j].color = new Color(1f,1f,1f,1f);
 		win[5].DrawSprited();
@@ -302,7 +302,7 @@ using System;
 					win[j].animp = 0;
 				}
 				win[j].px = bx/2;
-				win[j].py = 480 - bx/2;
+				win[j].py = SCREEN_HEIGHT - bx/2;
 				rendererwin[j].color = new Color(1f,1f,1f,0.7f);
 				win[j].DrawSprited();
 			}
@@ -316,7 +316,7 @@ using System;
 					win[j].animp = 1;
 				}
 				win[j].px = bx + (bx/2);
-				win[j].py = 480 - (bx/2);
+				win[j].py = SCREEN_HEIGHT - (bx/2);
 				rendererwin[j].color = new Color(1f,1f,1f,0.7f);
 				win[j].DrawSprited();
 			}
@@ -330,7 +330,7 @@ using System;
 					win[j].animp = 3;
 				}
 				win[j].px = ScreenWidth - (bx/2);
-				win[j].py = 480 - (bx/2);
+				win[j].py = SCREEN_HEIGHT - (bx/2);
 				rendererwin[j].color = new Color(1f,1f,1f,0.7f);
 				win[j].DrawSprited();
 			}
@@ -752,11 +752,10 @@ using System;
 		j = 149;
 			// Stages 30-39 draw a darkness mask centred on the player, except on the world map.
 			if((presentstage >= 30 && presentstage < 40) && WindowFlag != GameGlobals.WORLD){
-			    float asax = 0;				
 				win[j].OnFlag = GameGlobals.TRUE;	
 				win[j].gr = GameGlobals.GDARK;
 				win[j].animp = 0;
-				win[j].px = Players[0].px+asax - GameGlobals.MapX - 17;
+				win[j].px = Players[0].px - GameGlobals.MapX - 17;
 				win[j].py = Players[0].py - 5;
 				rendererwin[j].color = new Color(1f,1f,1f,1f);
 				win[j].DrawSprited();

@@ -460,7 +460,7 @@ public static void ReadTouchInput(){
         mousepx = mvec.x * GameGlobals.ScreenWidth / Screen.width;
         // Unity's screen origin is at the bottom left, so y is flipped and scaled to a 480-high
         // virtual screen. For example, with Screen.height 960, a y of 240 becomes 480 − 120 = 360.
-        mousepy = 480 - mvec.y * 480 / Screen.height;
+        mousepy = SCREEN_HEIGHT - mvec.y * SCREEN_HEIGHT / Screen.height;
 
 	// Edge and hold flags are cleared every frame, so a press or release is visible for one frame
 	// only.
@@ -560,7 +560,7 @@ public static void ReadTouchInput(){
 	      for (int i=0;i<countm;i++) {
 		        Touch touch = Input.GetTouch(i);
 		        touchpx = touch.position.x * ScreenWidth / Screen.width;
-		        touchpy = 480 - touch.position.y * 480 / Screen.height;
+		        touchpy = SCREEN_HEIGHT - touch.position.y * SCREEN_HEIGHT / Screen.height;
 			// A touch released over the jump area raises the release edge for slot 0.
 			if(touch.phase==TouchPhase.Ended || touch.phase==TouchPhase.Canceled){
 				if(Tapm(win[103],(int)(psize*1.5f),(int)(psize*1.5f)) > 0){EdgeOutput[0] = 1;}
