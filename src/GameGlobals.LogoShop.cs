@@ -305,13 +305,13 @@ public static partial class GameGlobals
 			//button704x142
 			gr=26;win[gr].OnFlag=TRUE;win[gr].gr=GSHOPWINM;win[gr].animp=1;
 			win[gr].px=670+nnx;win[gr].py=86+cx;win[gr].DrawSprited();
-			gr=27;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=(int)items.ukann/10;//数字
+			gr=27;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=items.ukann/10;//数字
 			win[gr].px=578+nnx;win[gr].py=83+cx;win[gr].DrawSprited();
-			gr=28;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=(int)items.ukann%10;//数字
+			gr=28;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=items.ukann%10;//数字
 			win[gr].px=596+nnx;win[gr].py=83+cx;win[gr].DrawSprited();
-			gr=29;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=(int)items.lifeup/10;//数字
+			gr=29;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=items.lifeup/10;//数字
 			win[gr].px=740+nnx;win[gr].py=83+cx;win[gr].DrawSprited();
-			gr=30;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=(int)items.lifeup%10;//数字
+			gr=30;win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;win[gr].animp=items.lifeup%10;//数字
 			win[gr].px=758+nnx;win[gr].py=83+cx;win[gr].DrawSprited();
 			//-メガ文字
 			int w;w=9;
@@ -321,7 +321,7 @@ public static partial class GameGlobals
 				win[gr].OnFlag=TRUE;win[gr].gr=GBOSSNUMBER;
 				// Shows mega as 9 digits with leading zeros hidden; the last digit is always
 				// drawn, so 0 still shows "0".
-				win[gr].animp=(int)items.mega/(int)Mathf.Pow(10,(w-(i+1)))%10;//数字
+				win[gr].animp=items.mega/(int)Mathf.Pow(10,(w-(i+1)))%10;//数字
 				win[gr].px=632+18*i+nx;win[gr].py=32+cx;
 				if(win[gr].animp>0 || i==w-1) a=1;
 				if(a==1) win[gr].DrawSprited();
@@ -367,8 +367,8 @@ public static partial class GameGlobals
 			//playerspace
 			gr=15;win[gr].OnFlag=TRUE;win[gr].gr=GPLAYER;
 			// While running in, the run sound plays twice every 39 ticks of timemeter.
-			if(win[gr].px<px){if(timemeter%39==0 || timemeter%39==19)PlaySE(WRUN);win[gr].animp=12+(int)windowmeter/3%13;}//moving
-			else win[gr].animp=(int)windowmeter/8%6;//warking
+			if(win[gr].px<px){if(timemeter%39==0 || timemeter%39==19)PlaySE(WRUN);win[gr].animp=12+windowmeter/3%13;}//moving
+			else win[gr].animp=windowmeter/8%6;//warking
 			win[gr].px=px-300+met*4;if(win[gr].px>px)win[gr].px=px;
 			win[gr].py=291;
 			win[gr].DrawSprited();

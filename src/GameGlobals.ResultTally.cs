@@ -1,6 +1,3 @@
-using UnityEngine;
-
-
 public static partial class GameGlobals{
 
 	/// <summary>
@@ -53,10 +50,10 @@ public static partial class GameGlobals{
 						GameGlobals.ShowK ();
 					}
 					if (GameGlobals.winc == 73) {
-						GameGlobals.GoalFlag = '\0';
+						GameGlobals.GoalFlag = FALSE;
 						GameGlobals.ClearVoice ();
 					}
-					int x = (int)((GameGlobals.ScreenWidth - 640) * 0.8f);
+					int x = (int)((GameGlobals.ScreenWidth - fx43) * 0.8f);
 					int y = -50;
 					int yd = 42;
 					int yo = 25;
@@ -177,9 +174,8 @@ public static partial class GameGlobals{
 							PlaySE (WCOIN1);
 						}
 						if (worldstage [presentstage].score < stagescore.tenn) {
-							int pr = 320;
 							if (GameGlobals.PerfectFlag == 0) {
-								if (GameGlobals.winc == 204 + pr) {
+								if (GameGlobals.winc == 204 + 320) {
 									PlaySE (WCOIN2);
 
 								}
@@ -195,11 +191,10 @@ public static partial class GameGlobals{
 						int y1 = 166 + y + 105;
 						int o = 144 + ot;
 						int u = 67;
-						int o2 = 135 + ot;
 						int opp = 70;
 						int ou = 30;
 					
-						if (GameGlobals.winc == o2 && scoresa > 0) {
+						if (GameGlobals.winc == 135 + ot && scoresa > 0) {
 							PlaySE (WMETERUP);
 						}
 					}
