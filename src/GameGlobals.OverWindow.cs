@@ -362,7 +362,7 @@ public static partial class GameGlobals{
      win_n=0;
      win[win_n].OnFlag=TRUE;
      win[win_n].gr= GDCBACK;
-    win[win_n].animp=VoiceGroup;
+    win[win_n].animp=ClearBackFrame;
      win[win_n].px=ScreenWidth/2;
      win[win_n].py=240;
      win[win_n].DrawSprited();
@@ -388,23 +388,23 @@ public static partial class GameGlobals{
 
      win_n=31;
      win[win_n].OnFlag=TRUE;
-     int gnaki=0;int sgn=0;
+     int gnaki=0;int yoffset=0;
 
 
         if(VoiceTier==0){
-        win[win_n].gr= GUNILOOSE1;gnaki=60;sgn=-140;
+        win[win_n].gr= GUNILOOSE1;gnaki=60;yoffset=-140;
         }
         else
         if(VoiceTier==1){
-        win[win_n].gr= GUNIWIN1;gnaki=60;sgn=-140;
+        win[win_n].gr= GUNIWIN1;gnaki=60;yoffset=-140;
         }
         else
         if(VoiceTier==2){
-        win[win_n].gr= GUNIWIN2;gnaki=60;sgn=-140;
+        win[win_n].gr= GUNIWIN2;gnaki=60;yoffset=-140;
         }
         else
         if(VoiceTier==3){
-        win[win_n].gr= GUNIWIN3;gnaki=60;sgn=-140;
+        win[win_n].gr= GUNIWIN3;gnaki=60;yoffset=-140;
         }
         gnaki-=xkan;
 
@@ -412,7 +412,7 @@ public static partial class GameGlobals{
      win[win_n].px=(int)((200+gnaki)*1.334f*FxScale);
      // The character drops in on a 1.9-power curve and lands when winc reaches 58, then stops
      // updating py from 68.
-     if(winc<68)win[win_n].py=280+sgn+Mathf.Pow(Math.Abs(28-winc+30),1.9f);
+     if(winc<68)win[win_n].py=280+yoffset+Mathf.Pow(Math.Abs(28-winc+30),1.9f);
      win[win_n].DrawSprited();
      }
 
@@ -421,10 +421,10 @@ public static partial class GameGlobals{
      int rowgap=42;
      int moveg=25;
      int rankdelay=30;
-     int xt,yt,mt,yki,num;
+     int basey,basex,mt,yki,num;
   if(PerfectFlag==0){
-       yt=gap2;
-       xt=-20+moveletn;
+       basex=gap2;
+       basey=-20+moveletn;
        mt=-30;
        yki=0;
 
@@ -434,22 +434,22 @@ public static partial class GameGlobals{
     win[win_n].animp= winc/2%10;
     // The tally rows slide in 17 px per frame from the right and stop at their clamp. Each later
     // row has mt raised by moveg, so it arrives 25 frames later.
-    win[win_n].px=680-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<350+yt)win[win_n].px=350+yt;
+    win[win_n].px=680-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<350+basex)win[win_n].px=350+basex;
     win[win_n].DrawSprited();
     win_n=33+yki;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 23-10;
-    win[win_n].px=770-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<385+yt)win[win_n].px=385+yt;
+    win[win_n].px=770-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<385+basex)win[win_n].px=385+basex;
     win[win_n].DrawSprited();
     win_n=34+yki;
-    win[win_n].px=840-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<430+yt)win[win_n].px=430+yt;
+    win[win_n].px=840-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<430+basex)win[win_n].px=430+basex;
      // Counters count up over 20 frames, starting 40 frames after the row's slide reference, and
      // are clamped to the final value.
      num=Mathf.Clamp(stagescore.coina*(winc-100-mt)/20,0,stagescore.coina);
@@ -458,19 +458,19 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 10;
-    win[win_n].px=900-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<448+yt)win[win_n].px=448+yt;
+    win[win_n].px=900-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<448+basex)win[win_n].px=448+basex;
     win[win_n].DrawSprited();
     win_n=37+yki;
-    win[win_n].px=980-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<486+yt)win[win_n].px=486+yt;
+    win[win_n].px=980-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<486+basex)win[win_n].px=486+basex;
      drawNumber(stagescore.maxcoina,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
     win_n=39+yki;
-    win[win_n].px=1050-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<560+yt)win[win_n].px=560+yt;
+    win[win_n].px=1050-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<560+basex)win[win_n].px=560+basex;
      num=Mathf.Clamp(stagescore.coinatenn*(winc-100-mt)/20,0,stagescore.coinatenn);
      // The extra drawNumber argument changes the digit style once the row reaches its maximum
      // points.
@@ -480,14 +480,14 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 14;
-    win[win_n].px=1090-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<583+yt)win[win_n].px=583+yt;
+    win[win_n].px=1090-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<583+basex)win[win_n].px=583+basex;
     win[win_n].DrawSprited();
   }
   else{
-       yt=gap2;
-       xt=-20+moveletn;
+       basex=gap2;
+       basey=-20+moveletn;
        mt=-30;
        yki=0;
 
@@ -495,14 +495,14 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GFONT;
     win[win_n].animp= 9;
-    win[win_n].px=680-(winc-60-mt)*17+yt;
-    win[win_n].py=160+xt;
-     if(win[win_n].px<405+yt)win[win_n].px=405+yt;
+    win[win_n].px=680-(winc-60-mt)*17+basex;
+    win[win_n].py=160+basey;
+     if(win[win_n].px<405+basex)win[win_n].px=405+basex;
     win[win_n].DrawSprited();
     win_n=38+yki;
-    win[win_n].px=1050-(winc-60-mt)*17+yt;
-    win[win_n].py=158+xt;
-     if(win[win_n].px<560+yt)win[win_n].px=560+yt;
+    win[win_n].px=1050-(winc-60-mt)*17+basex;
+    win[win_n].py=158+basey;
+     if(win[win_n].px<560+basex)win[win_n].px=560+basex;
      num=Mathf.Clamp(stagescore.coinatenn*(winc-100-mt)/20,0,stagescore.coinatenn);
      if(num>=100)drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,3,1);
      else drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,3);
@@ -510,15 +510,15 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 14;
-    win[win_n].px=1090-(winc-60-mt)*17+yt;
-    win[win_n].py=160+xt;
-     if(win[win_n].px<583+yt)win[win_n].px=583+yt;
+    win[win_n].px=1090-(winc-60-mt)*17+basex;
+    win[win_n].py=160+basey;
+     if(win[win_n].px<583+basex)win[win_n].px=583+basex;
     win[win_n].DrawSprited();
   }
 
   if(PerfectFlag==0){
-       yt=gap2;
-       xt=-20+rowgap*1+moveletn;
+       basex=gap2;
+       basey=-20+rowgap*1+moveletn;
        mt=-30+moveg*1;
        yki=10;
 
@@ -526,41 +526,41 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GCOINB;
     win[win_n].animp= winc/2%10;
-    win[win_n].px=680-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<350+yt)win[win_n].px=350+yt;
+    win[win_n].px=680-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<350+basex)win[win_n].px=350+basex;
     win[win_n].DrawSprited();
     win_n=33+yki;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 23-10;
-    win[win_n].px=770-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<385+yt)win[win_n].px=385+yt;
+    win[win_n].px=770-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<385+basex)win[win_n].px=385+basex;
     win[win_n].DrawSprited();
     win_n=34+yki;
-    win[win_n].px=840-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<430+yt)win[win_n].px=430+yt;
+    win[win_n].px=840-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<430+basex)win[win_n].px=430+basex;
      num=Mathf.Clamp(stagescore.coinb*(winc-100-mt)/20,0,stagescore.coinb);
      drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
     win_n=36+yki;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 10;
-    win[win_n].px=900-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<448+yt)win[win_n].px=448+yt;
+    win[win_n].px=900-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<448+basex)win[win_n].px=448+basex;
     win[win_n].DrawSprited();
     win_n=37+yki;
-    win[win_n].px=980-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<486+yt)win[win_n].px=486+yt;
+    win[win_n].px=980-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<486+basex)win[win_n].px=486+basex;
      drawNumber(stagescore.maxcoinb,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
     win_n=39+yki;
-    win[win_n].px=1050-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<560+yt)win[win_n].px=560+yt;
+    win[win_n].px=1050-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<560+basex)win[win_n].px=560+basex;
      num=Mathf.Clamp(stagescore.coinbtenn*(winc-100-mt)/20,0,stagescore.coinbtenn);
      if(num>=20)drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,2,1);
      else drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
@@ -568,15 +568,15 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 14;
-    win[win_n].px=1090-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<583+yt)win[win_n].px=583+yt;
+    win[win_n].px=1090-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<583+basex)win[win_n].px=583+basex;
     win[win_n].DrawSprited();
   }
 
   if(PerfectFlag==0){
-       yt=gap2;
-       xt=-20+rowgap*2+moveletn;
+       basex=gap2;
+       basey=-20+rowgap*2+moveletn;
        mt=-30+moveg*2;
        yki=20;
 
@@ -584,41 +584,41 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GAPPLEA;
     win[win_n].animp= winc%30>=5&&(winc%30<10||winc%30>=15)?0:1;
-    win[win_n].px=680-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<348+yt)win[win_n].px=348+yt;
+    win[win_n].px=680-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<348+basex)win[win_n].px=348+basex;
     win[win_n].DrawSprited();
     win_n=33+yki;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 23-10;
-    win[win_n].px=770-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<385+yt)win[win_n].px=385+yt;
+    win[win_n].px=770-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<385+basex)win[win_n].px=385+basex;
     win[win_n].DrawSprited();
     win_n=34+yki;
-    win[win_n].px=840-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<430+yt)win[win_n].px=430+yt;
+    win[win_n].px=840-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<430+basex)win[win_n].px=430+basex;
      num=Mathf.Clamp(stagescore.apple*(winc-100-mt)/20,0,stagescore.apple);
      drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
     win_n=36+yki;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 10;
-    win[win_n].px=900-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<448+yt)win[win_n].px=448+yt;
+    win[win_n].px=900-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<448+basex)win[win_n].px=448+basex;
     win[win_n].DrawSprited();
     win_n=37+yki;
-    win[win_n].px=980-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<486+yt)win[win_n].px=486+yt;
+    win[win_n].px=980-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<486+basex)win[win_n].px=486+basex;
      drawNumber(stagescore.maxapple,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
     win_n=39+yki;
-    win[win_n].px=1050-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<560+yt)win[win_n].px=560+yt;
+    win[win_n].px=1050-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<560+basex)win[win_n].px=560+basex;
      num=Mathf.Clamp(stagescore.appletenn*(winc-100-mt)/20,0,stagescore.appletenn);
      if(num>=20)drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,2,1);
      else drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,2);
@@ -626,14 +626,14 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 14;
-    win[win_n].px=1090-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<583+yt)win[win_n].px=583+yt;
+    win[win_n].px=1090-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<583+basex)win[win_n].px=583+basex;
     win[win_n].DrawSprited();
   }
 
-       yt=gap2;
-       xt=-20+rowgap*3+moveletn;
+       basex=gap2;
+       basey=-20+rowgap*3+moveletn;
        mt=-30+moveg*3;
        yki=80;
 
@@ -641,24 +641,24 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GFONT;
     win[win_n].animp= 11-4;
-    win[win_n].px=770-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<405+yt)win[win_n].px=405+yt;
+    win[win_n].px=770-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<405+basex)win[win_n].px=405+basex;
     win[win_n].DrawSprited();
 
     win_n=34+yki;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 23+8;
-    win[win_n].px=900-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<522+yt)win[win_n].px=522+yt;
+    win[win_n].px=900-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<522+basex)win[win_n].px=522+basex;
      rendererwin[win_n].color=new Color(1,1,1,1);
     win[win_n].DrawSprited();
     win_n=39+yki+10;
-    win[win_n].px=1050-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<560+yt)win[win_n].px=560+yt;
+    win[win_n].px=1050-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<560+basex)win[win_n].px=560+basex;
      num=Mathf.Clamp(stagescore.damage*(winc-100-mt)/20,0,stagescore.damage);
      rendererwin[win_n].color=new Color(1,1,1,1);
      rendererwin[win_n+1].color=new Color(1,1,1,1);
@@ -669,13 +669,13 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 23+11;
-    win[win_n].px=1090-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<583+yt)win[win_n].px=583+yt;
+    win[win_n].px=1090-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<583+basex)win[win_n].px=583+basex;
     win[win_n].DrawSprited();
 
-       yt=5+gap2;
-       xt=-20+rowgap*4+moveletn;
+       basex=5+gap2;
+       basey=-20+rowgap*4+moveletn;
        mt=-30+moveg*4;
        yki=30;
 
@@ -683,15 +683,15 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GFONT;
     win[win_n].animp= 11-8;
-    win[win_n].px=680-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<430+yt)win[win_n].px=430+yt;
+    win[win_n].px=680-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<430+basex)win[win_n].px=430+basex;
     win[win_n].DrawSprited();
 
     win_n=33+yki;
-    win[win_n].px=1050-(winc-60-mt)*17+yt;
-    win[win_n].py=98+xt;
-     if(win[win_n].px<530+yt)win[win_n].px=530+yt;
+    win[win_n].px=1050-(winc-60-mt)*17+basex;
+    win[win_n].py=98+basey;
+     if(win[win_n].px<530+basex)win[win_n].px=530+basex;
      // The total counts up over 50 frames instead of 20.
      num=Mathf.Clamp(stagescore.tenn*(winc-100-mt)/50,0,stagescore.tenn);
      if(num>=100)drawNumber(num,(int)win[win_n].px,(int)win[win_n].py,win_n,3,1);
@@ -700,9 +700,9 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GNUMBER;
     win[win_n].animp= 23-9;
-    win[win_n].px=1090-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<553+yt)win[win_n].px=553+yt;
+    win[win_n].px=1090-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<553+basex)win[win_n].px=553+basex;
     win[win_n].DrawSprited();
      // A new-record label blinks every 8 frames, shown only when this score beats the saved stage
      // score.
@@ -710,24 +710,24 @@ public static partial class GameGlobals{
        worldstage[presentstage].score<stagescore.tenn)
     {
       int gap=320;
-     yt=25+gap2-100;
-     xt=166+moveletn+105;
+     basex=25+gap2-100;
+     basey=166+moveletn+105;
      if(PerfectFlag==0)mt=144+gap;else mt=119+gap;
 
      win_n=0+67;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GFONT;
     if(winc/8%2==0)win[win_n].animp=4;else win[win_n].animp=5;
-    win[win_n].px=680-(winc-60-mt)*17+yt;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<510+yt)win[win_n].px=510+yt;
+    win[win_n].px=680-(winc-60-mt)*17+basex;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<510+basex)win[win_n].px=510+basex;
     win[win_n].DrawSprited();
    }
 
      float addscore=0f;
      int scoredelay=90;
-     yt=5+gap2;
-     xt=166+moveletn+105;
+     basex=5+gap2;
+     basey=166+moveletn+105;
      mt=144+scoredelay;
      int meterin=135+scoredelay;
      int meterfill=70;
@@ -745,20 +745,20 @@ public static partial class GameGlobals{
     win[win_n].OnFlag=(char)1;
     win[win_n].gr= GMETER;
     win[win_n].animp=0;
-    win[win_n].px=-1050-(winc-60-mt)*17+yt;
+    win[win_n].px=-1050-(winc-60-mt)*17+basex;
      if(win[win_n].px<ScreenWidth/2-100)win[win_n].px=ScreenWidth/2-100;
      if(winc>=meterin+meterfill+meterout)win[win_n].px=ScreenWidth/2-100+(winc-(meterin+meterfill+meterout))*21;
-    win[win_n].py=50+xt;
+    win[win_n].py=50+basey;
     win[win_n].DrawSprited();
     win_n=122;
     win[win_n].OnFlag=(char)1;
     win[win_n].gr= GMETER;
     if(scoresa>0&&winc>=meterin&&winc<meterin+meterfill)win[win_n].animp=1+winc/3%2;
     else win[win_n].animp=1;
-    win[win_n].px=-1050-(winc-60-mt)*17+yt;
+    win[win_n].px=-1050-(winc-60-mt)*17+basex;
      if(win[win_n].px<ScreenWidth/2-100)win[win_n].px=ScreenWidth/2-100;
      if(winc>=meterin+meterfill+meterout)win[win_n].px=ScreenWidth/2-100+(winc-(meterin+meterfill+meterout))*21;
-    win[win_n].py=50+xt;
+    win[win_n].py=50+basey;
     win[win_n].DrawSprited();
 
     if(winc>=meterin){
@@ -787,10 +787,10 @@ public static partial class GameGlobals{
     win[win_n].gr= GDANNI;
     if(scoreall+addscore>=dnh[dann+1])win[win_n].animp=dann+1;
     else win[win_n].animp=dann;
-    win[win_n].px=-1180-(winc-60-mt)*17+yt;
+    win[win_n].px=-1180-(winc-60-mt)*17+basex;
      if(win[win_n].px<ScreenWidth/2-170)win[win_n].px=ScreenWidth/2-170;
      if(winc>=meterin+meterfill+meterout)win[win_n].px=ScreenWidth/2-170+(winc-(meterin+meterfill+meterout))*21;
-    win[win_n].py=50+xt;
+    win[win_n].py=50+basey;
     win[win_n].DrawSprited();
 
     win_n=126;
@@ -801,20 +801,20 @@ public static partial class GameGlobals{
     // Sparkle sprite 126 is parked off-screen at x=10000 until scoring starts, and again once its
     // 16-frame animation has played.
     if(winc<=0+scoredelay)win[win_n].px=10000;
-    win[win_n].py=50+xt;
+    win[win_n].py=50+basey;
     if(win[win_n].timemeter>15)win[win_n].px=10000;
     win[win_n].DrawSprited();
 
-     yt=5+gap2+23;
-     xt=210+moveletn;
+     basex=5+gap2+23;
+     basey=210+moveletn;
      mt=165;
     win_n=68;
     win[win_n].OnFlag=TRUE;
     win[win_n].gr= GRANK;
     win[win_n].animp=0;
-    win[win_n].px=2700-(winc-60-mt-rankdelay)*17+yt-340;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<420+yt+27)win[win_n].px=420+yt+27;
+    win[win_n].px=2700-(winc-60-mt-rankdelay)*17+basex-340;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<420+basex+27)win[win_n].px=420+basex+27;
     win[win_n].DrawSprited();
     win_n=69;
     win[win_n].OnFlag=TRUE;
@@ -826,9 +826,9 @@ public static partial class GameGlobals{
     else if(stagescore.tenn<80)win[win_n].animp=2;
     else if(stagescore.tenn<100)win[win_n].animp=1;
     else win[win_n].animp=0;
-    win[win_n].px=3077-(winc-60-mt-rankdelay)*17+yt-128;
-    win[win_n].py=100+xt;
-     if(win[win_n].px<558+yt)win[win_n].px=558+yt;
+    win[win_n].px=3077-(winc-60-mt-rankdelay)*17+basex-128;
+    win[win_n].py=100+basey;
+     if(win[win_n].px<558+basex)win[win_n].px=558+basex;
     win[win_n].DrawSprited();
 
      mt=327;

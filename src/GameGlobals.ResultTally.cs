@@ -199,7 +199,7 @@ public static partial class GameGlobals{
 						}
 					}
 				}
-				int dc = 0;
+				int rolledGrade = 0;
 				if (GameGlobals.WindowFlag2 == GameGlobals.WDEAD) {
 					if (GameGlobals.winc == 1) {
 						GameGlobals.DelMono ();
@@ -209,30 +209,30 @@ public static partial class GameGlobals{
 						// DeathGrade is set from it only on frame 1.
 						GameGlobals.DeathRoll = rand (8);
 
-						dc = 0;
+						rolledGrade = 0;
 						if (GameGlobals.DeathRoll == 0) {
-							dc = 0;
+							rolledGrade = 0;
 						}
 						if (GameGlobals.DeathRoll == 1) {
-							dc = 1;
+							rolledGrade = 1;
 						}
 						if (GameGlobals.DeathRoll == 2) {
-							dc = 2;
+							rolledGrade = 2;
 						}
 						if (GameGlobals.DeathRoll == 3) {
-							dc = 3;
+							rolledGrade = 3;
 						}
 						if (GameGlobals.DeathRoll == 4) {
-							dc = 0;
+							rolledGrade = 0;
 						}
 						if (GameGlobals.DeathRoll == 5) {
-							dc = 1;
+							rolledGrade = 1;
 						}
 						if (GameGlobals.DeathRoll == 6) {
-							dc = 2;
+							rolledGrade = 2;
 						}
 						if (GameGlobals.DeathRoll == 7) {
-							dc = 3;
+							rolledGrade = 3;
 						}
 					}
 					if (GameGlobals.winc == 60) {
@@ -258,7 +258,7 @@ public static partial class GameGlobals{
 						}
 					}
 					if (GameGlobals.winc == 1) {
-						GameGlobals.DeathGrade = dc;
+						GameGlobals.DeathGrade = rolledGrade;
 					}
 					int ad = 310;
 					int ae = 55;

@@ -148,15 +148,15 @@ key = "stageitem"+i;
   /// is built.
   /// </summary>
   public static void Tweet(){
-    string url;
+    string tweetText;
     string[] masj = {"十級","九級","八級","七級","六級","五級","四級","三級","ニ級","一級","初段","ニ段","三段","四段","五段","六段","七段","八段","九段","十段","皆伝"};//20
     SaveStageClear();
     // Stages are shown as world-stage with ten per world: presentstage 23 gives "3-4".
-    url = "【ダブルJUMP!リンゴさんっ!】ステージ"+(1+presentstage/10)+"-"+(1+presentstage%10)+"を"+stagescore.tenn+"点でクリアしてTOTAL"+scoreall+"点の"+masj[dann]+"になったよ！\n"
+    tweetText = "【ダブルJUMP!リンゴさんっ!】ステージ"+(1+presentstage/10)+"-"+(1+presentstage%10)+"を"+stagescore.tenn+"点でクリアしてTOTAL"+scoreall+"点の"+masj[dann]+"になったよ！\n"
           +"https://play.google.com/store/apps/details?id=jp.example.app&hl=ja";
 
     // The whole message, URL included, is escaped into a single text parameter.
-    Application.OpenURL( "http://twitter.com/intent/tweet?" + "text=" + WWW.EscapeURL( url ) );
+    Application.OpenURL( "http://twitter.com/intent/tweet?" + "text=" + WWW.EscapeURL( tweetText ) );
 
   }
 
@@ -241,7 +241,7 @@ key = "stageitem"+presentstage;
   /// The small argument is not used. The value is reduced by WorldWidth until it is below it.
   /// Values already below WorldWidth, negatives included, come back unchanged.
   /// </summary>
-  public static float fmodf(float big,float small){
+  public static float WrapWorldWidth(float big,float small){
     while(big>=WorldWidth){
       big=big-WorldWidth;
     }
@@ -272,8 +272,8 @@ BackgroundObjects[1].animp = 0;
 // The background scrolls at a third of MapX. Adding w*100 (85600) keeps the argument positive
 // while MapX/3 stays under that. The two copies sit w apart so one always covers the gap left by
 // the other.
-BackgroundObjects[0].px = fmodf(w*100-MapX/3f,w)-w/2;
-BackgroundObjects[1].px = fmodf(w*100-MapX/3f,w)+w/2;
+BackgroundObjects[0].px = WrapWorldWidth(w*100-MapX/3f,w)-w/2;
+BackgroundObjects[1].px = WrapWorldWidth(w*100-MapX/3f,w)+w/2;
 BackgroundObjects[0].py = SCREEN_HEIGHT / 2;
 BackgroundObjects[1].py = SCREEN_HEIGHT / 2;
 BackgroundObjects[0].DrawSprited();
@@ -497,28 +497,28 @@ if(number/10000>0){
   }
   public static void SetLobiRanking(){
     if(LobiCoreBridge.IsReady()) {
-        bool rakkapointflag;
+        bool noRakkaPoint;
         if(yourdownpoint==0){
-        rakkapointflag=true;
+        noRakkaPoint=true;
         }else{
-        rakkapointflag=false;
+        noRakkaPoint=false;
         }
         // Packs the value into one long: the low five digits hold yourdownpoint, the digits above
         // hold yymmdd*100 plus a random 0..99. For example, year%100=7, month 3, day 5, rand 42,
-        // point 1234 gives 70305421234*... i.e. (070305*100+42)*100000+1234. Jsontest recovers the
+        // point 1234 gives 70305421234*... i.e. (070305*100+42)*100000+1234. ParseRankingReply recovers the
         // point with %100000, so it must stay below 100000.
         yourdownpointl = yourdownpoint+((nowday+nowmon*100+(nowyear%100)*10000)*100+rand(100))*100000L;
 
 
         LobiRankingAPIBridge.SendRanking("ll", "SendRankingCallback", "totalscore", scoreall);
-        // A player with no point sends 0, which Jsontest ignores. Such a player reads the top 6.
+        // A player with no point sends 0, which ParseRankingReply ignores. Such a player reads the top 6.
         // Others read 3 around themselves 80% of the time and the top 6 otherwise.
-        if(rakkapointflag==true){
+        if(noRakkaPoint==true){
         LobiRankingAPIBridge.SendRanking("ll", "SendRankingCallback", "rakka", 0L);
         }else{
         LobiRankingAPIBridge.SendRanking("ll", "SendRankingCallback", "rakka", yourdownpointl);
         }
-        if(rakkapointflag==true){
+        if(noRakkaPoint==true){
         LobiRankingAPIBridge.GetRanking("ll", "GetRankingCallback", "rakka", LobiRankingAPIBridge.RankingRange.All, LobiRankingAPIBridge.RankingCursorOrigin.Top, 1, 6);
       }else{
       if(rand(10)<8){
@@ -544,7 +544,7 @@ if(number/10000>0){
   /// After a "name" or "score" key token, the next token holds the value: the leading quote is
   /// dropped and the text is cut at the next quote.
   /// </summary>
-  public static void Jsontest(string message){
+  public static void ParseRankingReply(string message){
     rankdata = message.Split(new char[] {':'});
     namenum = 0;
     numnum = 0;
@@ -552,8 +552,8 @@ if(number/10000>0){
     int numberflag = 0;
     int namei = 0;
     int numi = 0;
-    int fuyu;
-    int fayu;
+    int nameEnd;
+    int scoreEnd;
     int orderend = 0;
     for(int j=0;j<rankdata.Length;j++){
       while(orderend==0&&j<rankdata.Length){
@@ -568,12 +568,12 @@ if(number/10000>0){
       if(nameflag==1){
         rankname[namei] = string.Copy(rankdata[j]);
         rankname[namei] = rankname[namei].Remove(0,1);
-        fuyu = rankname[namei].IndexOf("\"");
-		if(fuyu==-1){
+        nameEnd = rankname[namei].IndexOf("\"");
+		if(nameEnd==-1){
 		// No closing quote means the name could not be cut out, so a placeholder name is used.
 		rankname[namei] = "Android0";
 		}else{
-        rankname[namei] = rankname[namei].Remove(fuyu,rankname[namei].Length-fuyu);
+        rankname[namei] = rankname[namei].Remove(nameEnd,rankname[namei].Length-nameEnd);
 		}
 		// Names containing 地点 are dropped and not counted, so namenum counts kept names only.
 		// Their slot stays, as null, so each name keeps the index of its score.
@@ -586,8 +586,8 @@ if(number/10000>0){
       if(numberflag==1){
         ranknum[numi] = string.Copy(rankdata[j]);
         ranknum[numi] = ranknum[numi].Remove(0,1);
-        fayu = ranknum[numi].IndexOf("\"");
-        ranknum[numi] = ranknum[numi].Remove(fayu,ranknum[numi].Length-fayu);
+        scoreEnd = ranknum[numi].IndexOf("\"");
+        ranknum[numi] = ranknum[numi].Remove(scoreEnd,ranknum[numi].Length-scoreEnd);
         numi++;
       }
       nameflag=0;
@@ -769,7 +769,7 @@ dppointer++;
     MouTimer = 0;
     InputX = 0;
     VoiceCooldown = 140;
-    backjx = 0;
+    PreviousInputX = 0;
     BossClearFlag = false;
     GoalFlag = (char)0;
     deadbossmeter = 0;
@@ -947,7 +947,7 @@ if(i2==MAX_MONO-1){
 public static void Setmd(float spx,float spy,int stype,int sgr,int sanimmax,
 int sanimsp,int smtype,char SBHFlag,int SReverseFlag,char SBreakType,
 float svx0,float svy0,float svxmax,float svymax,float sax0,float  say0,
-float scx0,float  scy0,float sctv,float sct0,char scts,float sspeed,float sw,float sa,float sax,float say,float svw,int stime2,int scolor,char SDType,int sshottype,int sshotnum,float sshotw,float sshotwh,int sr1,int sr2,int srt1,int srt2,int sra1,float str1,float str2,float str3,float str4,float sshotvw,float sshotaw,int sttime1,int sttime2,
+float scx0,float  scy0,float sctv,float sct0,char scts,float sspeed,float sw,float sa,float sax,float sVerticalAccel,float svw,int stime2,int scolor,char SDType,int sshottype,int sshotnum,float sshotw,float sshotwh,int sr1,int sr2,int sRepeatCount,int sRiseMode,int sra1,float sCycleOnTime,float sCyclePeriod,float sCycleExtraA,float sCycleExtraB,float sshotvw,float sshotaw,int sttime1,int sttime2,
 int shp,int satk,int sdef,int sdef2,int scri,int sMapFlag,int sDataFlag
 ){
 MapObjects[MapObjectCount].px=spx;
@@ -975,7 +975,7 @@ MapObjects[MapObjectCount].speed=sspeed;
 MapObjects[MapObjectCount].w=sw;
 MapObjects[MapObjectCount].a=sa;
 MapObjects[MapObjectCount].ax=sax;
-MapObjects[MapObjectCount].VerticalAccel=say;
+MapObjects[MapObjectCount].VerticalAccel=sVerticalAccel;
 MapObjects[MapObjectCount].vw=svw;
 MapObjects[MapObjectCount].time2=stime2;
 MapObjects[MapObjectCount].color=scolor;
@@ -986,13 +986,13 @@ MapObjects[MapObjectCount].shotw=sshotw;
 MapObjects[MapObjectCount].shotwh=sshotwh;
 MapObjects[MapObjectCount].r1=sr1;
 MapObjects[MapObjectCount].r2=sr2;
-MapObjects[MapObjectCount].RepeatCount=srt1;
-MapObjects[MapObjectCount].RiseMode=srt2;
+MapObjects[MapObjectCount].RepeatCount=sRepeatCount;
+MapObjects[MapObjectCount].RiseMode=sRiseMode;
 MapObjects[MapObjectCount].ra1=sra1;
-MapObjects[MapObjectCount].CycleOnTime=str1;
-MapObjects[MapObjectCount].CyclePeriod=str2;
-MapObjects[MapObjectCount].CycleExtraA=str3;
-MapObjects[MapObjectCount].CycleExtraB=str4;
+MapObjects[MapObjectCount].CycleOnTime=sCycleOnTime;
+MapObjects[MapObjectCount].CyclePeriod=sCyclePeriod;
+MapObjects[MapObjectCount].CycleExtraA=sCycleExtraA;
+MapObjects[MapObjectCount].CycleExtraB=sCycleExtraB;
 MapObjects[MapObjectCount].shotvw=sshotvw;
 MapObjects[MapObjectCount].shotaw=sshotaw;
 MapObjects[MapObjectCount].ttime1=sttime1;

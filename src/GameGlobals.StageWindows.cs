@@ -35,18 +35,18 @@ using System;
 		}
 		
 	
-		int seameterJ;
-		float seadeffX = Players[0].px - MapX;
-		seameterJ = 0;
+		int meteroffy;
+		float playerscreenx = Players[0].px - MapX;
+		meteroffy = 0;
 		
 		// Meters slide up when the player is high on the left of the screen, so they do not cover
 		// the player. Up to x 260 the shift is the full 90 - py. Between 260 and 300 it fades
 		// linearly to 0. Example: py 50, x 280 gives -40 * 20 / 40 = -20.
 		if(Players[0].py < 90){
-			if(seadeffX <= 260){
-				seameterJ = (int)(-(90 - Players[0].py));
-			}else if(seadeffX <= 260+40){
-				seameterJ = (int)(-(90 - Players[0].py) * (300 - seadeffX )/40);
+			if(playerscreenx <= 260){
+				meteroffy = (int)(-(90 - Players[0].py));
+			}else if(playerscreenx <= 260+40){
+				meteroffy = (int)(-(90 - Players[0].py) * (300 - playerscreenx )/40);
 			}
 		}
 		
@@ -139,8 +139,8 @@ using System;
 			win[j].gr = GameGlobals.GMETER;
 			win[j].animp = 0;
 			win[j].px = 8;
-			// Both meter layers follow seameterJ so they move together.
-			win[j].py = 17 + seameterJ;
+			// Both meter layers follow meteroffy so they move together.
+			win[j].py = 17 + meteroffy;
 			rendererwin[j].color = new Color(1f,1f,1f,1f);
 			win[j].DrawSprited();
 		}
@@ -150,14 +150,14 @@ using System;
 			win[j].gr = GameGlobals.GMETER;
 			win[j].animp = 1;
 			win[j].px = 8;
-			win[j].py = 17 + seameterJ;
+			win[j].py = 17 + meteroffy;
 			rendererwin[j].color = new Color(1f,1f,1f,1f);
 			win[j].DrawSprited();
 		}
 
 		//スコアはココにかく
 
-		int scorex,scorey,scoreb;
+		int scorex,scoregapx,scoreb;
 		float scorecx = Players[0].px - MapX;
 		scoreb = 16;
 		const int FW=48;
@@ -182,7 +182,7 @@ using System;
 		}
 
 		scorex = ScreenWidth /2 + scorehasi;
-		scorey = 19;
+		scoregapx = 19;
 		
 		win[5].OnFlag = TRUE;	
 		win[5].gr = GameGlobals.GFONT;
@@ -208,7 +208,7 @@ using System;
 		if(stagescore.score < 0){
 			stagescore.score = 0;
 		}
-		drawNumber(stagescore.score,scorex+(scorey*4),scoreb,6,5);
+		drawNumber(stagescore.score,scorex+(scoregapx*4),scoreb,6,5);
 
 		j=15;
 		// sprashmeter counts down from 15, so animp runs 0 to 15. Lava uses the second row of 16

@@ -329,7 +329,7 @@ public static void LoadClearVoicet(){
 				else VoiceTier = 3;
 			}
 
-			VoiceGroup = 4;
+			ClearBackFrame = 4;
 
 			if(VoiceTier == 0){
 				rnd = rand(3);
@@ -355,7 +355,7 @@ public static void LoadClearVoicet(){
 				else if(rnd == 5)VoiceClipIndex = 16;
 				else VoiceClipIndex = 18;
 			}else if(VoiceTier == 3){
-				VoiceGroup = 5;
+				ClearBackFrame = 5;
 				rnd = rand(11);
 				// These listed stages draw only from their own small set of clips instead of the
 				// general tier-3 list.
@@ -386,15 +386,15 @@ public static void LoadClearVoice(){
 			Voice[VCLEAR,1] = null;
 			Resources.UnloadUnusedAssets();
 
-			string wvnp;
+			string voicePath;
 			// Any index outside 1–39 falls back to clip 1 rather than building a path that may not
 			// exist.
 			if(VoiceClipIndex>=1 && VoiceClipIndex <= 39)
-				wvnp = "voice/unity/clear/clear"+VoiceClipIndex;
+				voicePath = "voice/unity/clear/clear"+VoiceClipIndex;
 			else
-				wvnp = "voice/unity/clear/clear1";
+				voicePath = "voice/unity/clear/clear1";
 
-			Voice[VCLEAR,1] = Resources.Load<AudioClip>(wvnp);
+			Voice[VCLEAR,1] = Resources.Load<AudioClip>(voicePath);
 }
 public static void GameoverVoice(){
 	PlayVoice(VGAMEOVER,1);
@@ -438,13 +438,13 @@ public static void LoadGameoverVoice(){
 			Voice[VGAMEOVER,1] = null;
 			Resources.UnloadUnusedAssets();
 
-			string wvnp;
+			string voicePath;
 			if(VoiceClipIndex>=1 && VoiceClipIndex <= 37)
-				wvnp = "voice/unity/gameover/gameover"+VoiceClipIndex;
+				voicePath = "voice/unity/gameover/gameover"+VoiceClipIndex;
 			else
-				wvnp = "voice/unity/gameover/gameover1";
+				voicePath = "voice/unity/gameover/gameover1";
 
-			Voice[VGAMEOVER,1] = Resources.Load<AudioClip>(wvnp);
+			Voice[VGAMEOVER,1] = Resources.Load<AudioClip>(voicePath);
 }
 public static void LoadBossVoice(){
 }
@@ -496,15 +496,15 @@ public static void ReadTouchInput(){
 
         // The previous axis values are saved before they are overwritten, so the
         // edger/edgel/edged/EdgeUp checks below can see a change from last frame.
-        backjx  = InputX;
+        PreviousInputX  = InputX;
         PreviousMoveY  = MoveY;
 	if(GoalFlag == 1){
       }else if(Android == false){
 	if(WindowFlag == 0 && ((Input.GetKey("up") && !Input.GetKey("left") && !Input.GetKey("right")) || Input.GetAxisRaw("Vertical") >= 1 && Input.GetAxisRaw("Horizontal") == 0 )){
 		if(EIShot && Players[0].starmeter <= 0){
-			// bukitest counts held frames, so holding up plus shot opens the window only on the
+			// bukiHoldMeter counts held frames, so holding up plus shot opens the window only on the
 			// first frame. Releasing resets the count to 0.
-			if(bukitest == 0){
+			if(bukiHoldMeter == 0){
 				EdgeInput[2] = 1;
 				PlaySE(WBUKIWIN);
 				GameGlobals.WindowFlag = WindowBuki;
@@ -514,15 +514,15 @@ public static void ReadTouchInput(){
 				WindowFlag3 = (char)0;
 			}
 			Inputs[2] = 1;
-			bukitest ++;
+			bukiHoldMeter ++;
 		}else{
-			bukitest = 0;
+			bukiHoldMeter = 0;
 		}
 	}else{
-		bukitest = 0;
+		bukiHoldMeter = 0;
 	}
 	if(TapInput(win[92],128,128) > 0 && WindowFlag == 0){
-		if(bukitest == 0){
+		if(bukiHoldMeter == 0){
 			EdgeInput[2] = 1;
 			PlaySE(WBUKIWIN);
 			GameGlobals.WindowFlag = WindowBuki;
@@ -532,9 +532,9 @@ public static void ReadTouchInput(){
 			WindowFlag3 = (char)0;
 		}
 		Inputs[2] = 1;
-		bukitest ++;
+		bukiHoldMeter ++;
 	}else{
-		bukitest = 0;
+		bukiHoldMeter = 0;
 	}
       }
 
@@ -619,8 +619,8 @@ public static void ReadTouchInput(){
 
           if(PointerFlag){
              // The edges fire only on the frame a value first reaches ±1, not while it is held.
-             if(backjx < 1 && InputX >= 1){edger = true;}else{edger = false;}
-             if(backjx > -1 && InputX <= -1){edgel = true;}else{edgel = false;}
+             if(PreviousInputX < 1 && InputX >= 1){edger = true;}else{edger = false;}
+             if(PreviousInputX > -1 && InputX <= -1){edgel = true;}else{edgel = false;}
              if(PreviousMoveY < 1 && MoveY >= 1){edged = true;}else{edged = false;}
              if(PreviousMoveY > -1 && MoveY <= -1){EdgeUp = true;}else{EdgeUp = false;}
 	  }else{

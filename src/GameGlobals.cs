@@ -607,7 +607,7 @@ public static char WTUTIN=(char)8;
 	
 	public static int VoiceCooldown=0;
 	public static int MouTimer=0;
-	public static int bukitest=0;
+	public static int bukiHoldMeter=0;
 	public static int tweetmeter=0;
 	
 	public static int BUKISHOPSP=8;
@@ -701,8 +701,8 @@ public static char WTUTIN=(char)8;
 	
 	public static int VoiceClipIndex=0;
 	public static int VoiceTier;
-	public static int VoiceGroup=0;
-	public static float backjx=0;
+	public static int ClearBackFrame=0;
+	public static float PreviousInputX=0;
 	public static float InputX=0;
 	public static float PreviousMoveY=0;
 	public static float MoveY=0;

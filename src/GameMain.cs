@@ -68,6 +68,6 @@ public class GameMain : MonoBehaviour {
 	/// The ranking service's reply to GetRanking.
 	/// </summary>
 	public void GetRankingCallback(string message){
-		GameGlobals.Jsontest(message);
+		GameGlobals.ParseRankingReply(message);
 	}
 }
