@@ -75,7 +75,7 @@ public static partial class GameGlobals
 			win[idx].animp = 0;
 			win[idx].px = 427f;
 			win[idx].py = 240f;
-			rendererwin[idx].color = new Color(1f, 1f, 1f, (float)windark / 255f);
+			rendererwin[idx].color = new Color(1f, 1f, 1f, windark / 255f);
 			if (windark > 0)
 			{
 				win[idx].DrawSprited();
@@ -91,9 +91,9 @@ public static partial class GameGlobals
 				win[idx].animp = 0;
 				win[idx].px = ScreenWidth / 2;
 				win[idx].py = 240f;
-				if ((float)titlemeter / 32f < 0.7f)
+				if (titlemeter / 32f < 0.7f)
 				{
-					rendererwin[idx].color = new Color(1f, 1f, 1f, (float)titlemeter / 32f);
+					rendererwin[idx].color = new Color(1f, 1f, 1f, titlemeter / 32f);
 				}
 				else
 				{
@@ -120,7 +120,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 1;
 					win[idx].px = 1000 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)headerX)
+					if (win[idx].px < headerX)
 					{
 						win[idx].px = headerX;
 					}
@@ -143,7 +143,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[0];
 					}
 					win[idx].px = 1000 + slideStagger * 1 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -161,7 +161,7 @@ public static partial class GameGlobals
 						win[idx].animp = 0;
 					}
 					win[idx].px = 1000 + slideStagger * 1 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -179,7 +179,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[1];
 					}
 					win[idx].px = 1000 + slideStagger * 2 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -197,7 +197,7 @@ public static partial class GameGlobals
 						win[idx].animp = 1;
 					}
 					win[idx].px = 1000 + slideStagger * 2 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -215,7 +215,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[2];
 					}
 					win[idx].px = 1000 + slideStagger * 3 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -233,7 +233,7 @@ public static partial class GameGlobals
 						win[idx].animp = 2;
 					}
 					win[idx].px = 1000 + slideStagger * 3 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -251,7 +251,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[3];
 					}
 					win[idx].px = 1000 + slideStagger * 4 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -269,7 +269,7 @@ public static partial class GameGlobals
 						win[idx].animp = 3;
 					}
 					win[idx].px = 1000 + slideStagger * 4 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -287,7 +287,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[4];
 					}
 					win[idx].px = 1000 + slideStagger * 5 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -305,7 +305,7 @@ public static partial class GameGlobals
 						win[idx].animp = 4;
 					}
 					win[idx].px = 1000 + slideStagger * 5 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -323,7 +323,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[5];
 					}
 					win[idx].px = 1000 + slideStagger * 6 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -341,7 +341,7 @@ public static partial class GameGlobals
 						win[idx].animp = 5;
 					}
 					win[idx].px = 1000 + slideStagger * 6 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -359,7 +359,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[6];
 					}
 					win[idx].px = 1000 + slideStagger * 7 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -377,7 +377,7 @@ public static partial class GameGlobals
 						win[idx].animp = 6;
 					}
 					win[idx].px = 1000 + slideStagger * 7 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -395,7 +395,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[7];
 					}
 					win[idx].px = 1000 + slideStagger * 8 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -413,7 +413,7 @@ public static partial class GameGlobals
 						win[idx].animp = 7;
 					}
 					win[idx].px = 1000 + slideStagger * 8 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -431,7 +431,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[8];
 					}
 					win[idx].px = 1000 + slideStagger * 9 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -449,7 +449,7 @@ public static partial class GameGlobals
 						win[idx].animp = 8;
 					}
 					win[idx].px = 1000 + slideStagger * 9 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -467,7 +467,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[9];
 					}
 					win[idx].px = 1000 + slideStagger * 10 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -485,7 +485,7 @@ public static partial class GameGlobals
 						win[idx].animp = 9;
 					}
 					win[idx].px = 1000 + slideStagger * 10 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -503,7 +503,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[10];
 					}
 					win[idx].px = 1000 + slideStagger * 11 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -521,7 +521,7 @@ public static partial class GameGlobals
 						win[idx].animp = 10;
 					}
 					win[idx].px = 1000 + slideStagger * 11 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -539,7 +539,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[11];
 					}
 					win[idx].px = 1000 + slideStagger * 12 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -557,7 +557,7 @@ public static partial class GameGlobals
 						win[idx].animp = 11;
 					}
 					win[idx].px = 1000 + slideStagger * 12 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -575,7 +575,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[12];
 					}
 					win[idx].px = 1000 + slideStagger * 13 - titlemeter * slideSpeed;
-					if (win[idx].px < (float)toroX)
+					if (win[idx].px < toroX)
 					{
 						win[idx].px = toroX;
 					}
@@ -593,7 +593,7 @@ public static partial class GameGlobals
 						win[idx].animp = 12;
 					}
 					win[idx].px = 1000 + slideStagger * 13 - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroFontOffset))
+					if (win[idx].px < toroX + toroFontOffset)
 					{
 						win[idx].px = toroX + toroFontOffset;
 					}
@@ -611,7 +611,7 @@ public static partial class GameGlobals
 						win[idx].animp = systemdata.torotype[13];
 					}
 					win[idx].px = 1000 + slideStagger * 14 + toroColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(toroX + toroColumnOffset))
+					if (win[idx].px < toroX + toroColumnOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset;
 					}
@@ -629,7 +629,7 @@ public static partial class GameGlobals
 						win[idx].animp = 13;
 					}
 					win[idx].px = 1000 + slideStagger * 14 + toroColumnOffset - titlemeter * slideSpeed + toroFontOffset;
-					if (win[idx].px < (float)(toroX + toroColumnOffset + toroFontOffset))
+					if (win[idx].px < toroX + toroColumnOffset + toroFontOffset)
 					{
 						win[idx].px = toroX + toroColumnOffset + toroFontOffset;
 					}
@@ -652,7 +652,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 13;
 					win[idx].px = 1000 + slideStagger * 0 + statsSlideOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)statsX)
+					if (win[idx].px < statsX)
 					{
 						win[idx].px = statsX;
 					}
@@ -663,7 +663,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 0;
 					win[idx].px = 1000 + slideStagger * 0 + statsSlideOffset + scoreLabelOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + scoreLabelOffset))
+					if (win[idx].px < statsX + scoreLabelOffset)
 					{
 						win[idx].px = statsX + scoreLabelOffset;
 					}
@@ -678,7 +678,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 2;
 					win[idx].px = 1000 + slideStagger * 1 + statsSlideOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + 15))
+					if (win[idx].px < statsX + 15)
 					{
 						win[idx].px = statsX + 15;
 					}
@@ -690,7 +690,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 14;
 					win[idx].px = 1000 + slideStagger * 2 + statsSlideOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + 10))
+					if (win[idx].px < statsX + 10)
 					{
 						win[idx].px = statsX + 10;
 					}
@@ -704,7 +704,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 0;
 					win[idx].px = 1000 + slideStagger * 3 + statsSlideOffset + medalX - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX))
+					if (win[idx].px < statsX + medalX)
 					{
 						win[idx].px = statsX + medalX;
 					}
@@ -716,7 +716,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 2;
 					win[idx].px = 1000 + slideStagger * 3 + statsSlideOffset + medalX + medalColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX + medalColumnOffset))
+					if (win[idx].px < statsX + medalX + medalColumnOffset)
 					{
 						win[idx].px = statsX + medalX + medalColumnOffset;
 					}
@@ -728,7 +728,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 4;
 					win[idx].px = 1000 + slideStagger * 4 + statsSlideOffset + medalX - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX))
+					if (win[idx].px < statsX + medalX)
 					{
 						win[idx].px = statsX + medalX;
 					}
@@ -740,7 +740,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 6;
 					win[idx].px = 1000 + slideStagger * 4 + statsSlideOffset + medalX + medalColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX + medalColumnOffset))
+					if (win[idx].px < statsX + medalX + medalColumnOffset)
 					{
 						win[idx].px = statsX + medalX + medalColumnOffset;
 					}
@@ -752,7 +752,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 8;
 					win[idx].px = 1000 + slideStagger * 4 + statsSlideOffset + medalX - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX))
+					if (win[idx].px < statsX + medalX)
 					{
 						win[idx].px = statsX + medalX;
 					}
@@ -764,7 +764,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 10;
 					win[idx].px = 1000 + slideStagger * 4 + statsSlideOffset + medalX + medalColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX + medalColumnOffset))
+					if (win[idx].px < statsX + medalX + medalColumnOffset)
 					{
 						win[idx].px = statsX + medalX + medalColumnOffset;
 					}
@@ -776,7 +776,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 12;
 					win[idx].px = 1000 + slideStagger * 5 + statsSlideOffset + medalX - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX))
+					if (win[idx].px < statsX + medalX)
 					{
 						win[idx].px = statsX + medalX;
 					}
@@ -788,7 +788,7 @@ public static partial class GameGlobals
 					win[idx].gr = GMEDIA;
 					win[idx].animp = 14;
 					win[idx].px = 1000 + slideStagger * 5 + statsSlideOffset + medalX + medalColumnOffset - titlemeter * slideSpeed;
-					if (win[idx].px < (float)(statsX + medalX + medalColumnOffset))
+					if (win[idx].px < statsX + medalX + medalColumnOffset)
 					{
 						win[idx].px = statsX + medalX + medalColumnOffset;
 					}
@@ -821,7 +821,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBAR;
 					win[idx].animp = 0;
 					win[idx].px = 1000 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)barX)
+					if (win[idx].px < barX)
 					{
 						win[idx].px = barX;
 					}
@@ -832,7 +832,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBAR;
 					win[idx].animp = 0;
 					win[idx].px = 1200 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)barX)
+					if (win[idx].px < barX)
 					{
 						win[idx].px = barX;
 					}
@@ -843,7 +843,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBAR;
 					win[idx].animp = 0;
 					win[idx].px = 1400 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)barX)
+					if (win[idx].px < barX)
 					{
 						win[idx].px = barX;
 					}
@@ -854,7 +854,7 @@ public static partial class GameGlobals
 					win[idx].gr = GPM;
 					win[idx].animp = 0;
 					win[idx].px = 1000 - titlemeter * optionSlideSpeed - 192;
-					if (win[idx].px < (float)minusX)
+					if (win[idx].px < minusX)
 					{
 						win[idx].px = minusX;
 					}
@@ -882,7 +882,7 @@ public static partial class GameGlobals
 					win[idx].gr = GPM;
 					win[idx].animp = 2;
 					win[idx].px = 1000 - titlemeter * optionSlideSpeed + 192;
-					if (win[idx].px < (float)plusX)
+					if (win[idx].px < plusX)
 					{
 						win[idx].px = plusX;
 					}
@@ -906,7 +906,7 @@ public static partial class GameGlobals
 					win[idx].gr = GPM;
 					win[idx].animp = 0;
 					win[idx].px = 1200 - titlemeter * optionSlideSpeed - 192;
-					if (win[idx].px < (float)minusX)
+					if (win[idx].px < minusX)
 					{
 						win[idx].px = minusX;
 					}
@@ -930,7 +930,7 @@ public static partial class GameGlobals
 					win[idx].gr = GPM;
 					win[idx].animp = 2;
 					win[idx].px = 1200 - titlemeter * optionSlideSpeed + 192;
-					if (win[idx].px < (float)plusX)
+					if (win[idx].px < plusX)
 					{
 						win[idx].px = plusX;
 					}
@@ -954,7 +954,7 @@ public static partial class GameGlobals
 					win[idx].gr = GPM;
 					win[idx].animp = 0;
 					win[idx].px = 1400 - titlemeter * optionSlideSpeed - 192;
-					if (win[idx].px < (float)minusX)
+					if (win[idx].px < minusX)
 					{
 						win[idx].px = minusX;
 					}
@@ -968,7 +968,7 @@ public static partial class GameGlobals
 						}
 						// Music volume is mapped to half scale: 10 gives an AudioSource volume of
 						// 0.5.
-						BGMsource.volume = (float)systemdata.bgmvol / 20f;
+						BGMsource.volume = systemdata.bgmvol / 20f;
 					}
 					if (enddark == 0 && TapInput(win[idx], pmTapWidth, pmTapHeight) > 0)
 					{
@@ -980,7 +980,7 @@ public static partial class GameGlobals
 					win[idx].gr = GPM;
 					win[idx].animp = 2;
 					win[idx].px = 1400 - titlemeter * optionSlideSpeed + 192;
-					if (win[idx].px < (float)plusX)
+					if (win[idx].px < plusX)
 					{
 						win[idx].px = plusX;
 					}
@@ -992,7 +992,7 @@ public static partial class GameGlobals
 						{
 							systemdata.bgmvol = 10;
 						}
-						BGMsource.volume = (float)systemdata.bgmvol / 20f;
+						BGMsource.volume = systemdata.bgmvol / 20f;
 					}
 					if (enddark == 0 && TapInput(win[idx], pmTapWidth, pmTapHeight) > 0)
 					{
@@ -1004,7 +1004,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBARP;
 					win[idx].animp = 0;
 					win[idx].px = 1000 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)voiceKnobX)
+					if (win[idx].px < voiceKnobX)
 					{
 						win[idx].px = voiceKnobX;
 					}
@@ -1015,7 +1015,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBARP;
 					win[idx].animp = 0;
 					win[idx].px = 1200 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)seKnobX)
+					if (win[idx].px < seKnobX)
 					{
 						win[idx].px = seKnobX;
 					}
@@ -1026,7 +1026,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBARP;
 					win[idx].animp = 0;
 					win[idx].px = 1400 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)bgmKnobX)
+					if (win[idx].px < bgmKnobX)
 					{
 						win[idx].px = bgmKnobX;
 					}
@@ -1037,7 +1037,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBUTTONM;
 					win[idx].animp = 0;
 					win[idx].px = 1600 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)buttonX)
+					if (win[idx].px < buttonX)
 					{
 						win[idx].px = buttonX;
 					}
@@ -1060,7 +1060,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBUTTONN;
 					win[idx].animp = 0;
 					win[idx].px = 1600 - titlemeter * optionSlideSpeed + buttonSpacing;
-					if (win[idx].px < (float)(buttonX + buttonSpacing))
+					if (win[idx].px < buttonX + buttonSpacing)
 					{
 						win[idx].px = buttonX + buttonSpacing;
 					}
@@ -1080,7 +1080,7 @@ public static partial class GameGlobals
 					win[idx].gr = GBUTTON;
 					win[idx].animp = 0;
 					win[idx].px = 1600 - titlemeter * optionSlideSpeed + buttonSpacing * 2;
-					if (win[idx].px < (float)(buttonX + buttonSpacing * 2))
+					if (win[idx].px < buttonX + buttonSpacing * 2)
 					{
 						win[idx].px = buttonX + buttonSpacing * 2;
 					}
@@ -1100,7 +1100,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 8;
 					win[idx].px = 1000 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)barX)
+					if (win[idx].px < barX)
 					{
 						win[idx].px = barX;
 					}
@@ -1111,7 +1111,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 9;
 					win[idx].px = 1200 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)barX)
+					if (win[idx].px < barX)
 					{
 						win[idx].px = barX;
 					}
@@ -1122,7 +1122,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 10;
 					win[idx].px = 1400 - titlemeter * optionSlideSpeed;
-					if (win[idx].px < (float)barX)
+					if (win[idx].px < barX)
 					{
 						win[idx].px = barX;
 					}
@@ -1133,7 +1133,7 @@ public static partial class GameGlobals
 					win[idx].gr = GFONT;
 					win[idx].animp = 11;
 					win[idx].px = 1600 - titlemeter * optionSlideSpeed + buttonSpacing;
-					if (win[idx].px < (float)(buttonX + buttonSpacing))
+					if (win[idx].px < buttonX + buttonSpacing)
 					{
 						win[idx].px = buttonX + buttonSpacing;
 					}
@@ -1141,8 +1141,7 @@ public static partial class GameGlobals
 					win[idx].DrawSprited();
 				}
 				int backX = 70;
-				int backBaseY = 280;
-				int backY = backBaseY;
+				int backY = 280;
 				idx = 132;
 				win[idx].OnFlag = TRUE;
 				win[idx].gr = GCICO;
@@ -1151,7 +1150,7 @@ public static partial class GameGlobals
 				// The back icon rises 8 px per frame from y=550 and only accepts taps once it has
 				// settled at backY.
 				win[idx].py = 550 - titlemeter * 8;
-				if (win[idx].py < (float)backY)
+				if (win[idx].py < backY)
 				{
 					win[idx].py = backY;
 					int backTapWidth = 96;
@@ -1165,14 +1164,10 @@ public static partial class GameGlobals
 						titlemeter = 10000000;
 						TitleFlag = 0;
 						PlaySE(WKETTEI);
-						string key = "voicevol";
-						PlayerPrefs.SetInt(key, systemdata.voicevol);
-						key = "sevol";
-						PlayerPrefs.SetInt(key, systemdata.sevol);
-						key = "bgmvol";
-						PlayerPrefs.SetInt(key, systemdata.bgmvol);
-						key = "button";
-						PlayerPrefs.SetInt(key, systemdata.button);
+						PlayerPrefs.SetInt("voicevol", systemdata.voicevol);
+						PlayerPrefs.SetInt("sevol", systemdata.sevol);
+						PlayerPrefs.SetInt("bgmvol", systemdata.bgmvol);
+						PlayerPrefs.SetInt("button", systemdata.button);
 					}
 				}
 				win[idx].DrawSprited();
@@ -1189,9 +1184,9 @@ public static partial class GameGlobals
 				win[idx].animp = 0;
 				win[idx].px = ScreenWidth / 2;
 				win[idx].py = 240f;
-				if (0.7f - (float)(titlemeter - 10000000) / 32f > 0f)
+				if (0.7f - (titlemeter - 10000000) / 32f > 0f)
 				{
-					rendererwin[idx].color = new Color(1f, 1f, 1f, 0.7f - (float)(titlemeter - 10000000) / 32f);
+					rendererwin[idx].color = new Color(1f, 1f, 1f, 0.7f - (titlemeter - 10000000) / 32f);
 				}
 				else
 				{
@@ -1234,11 +1229,11 @@ public static partial class GameGlobals
 			win[idx].gr = GTITLE;
 			win[idx].animp = 0;
 			win[idx].px = 2760 - introMeter * 24;
-			if (win[idx].px < (float)titleX)
+			if (win[idx].px < titleX)
 			{
 				win[idx].px = titleX;
 			}
-			win[idx].py = 130f + 3f * Mathf.Cos((float)introMeter / 20f);
+			win[idx].py = 130f + 3f * Mathf.Cos(introMeter / 20f);
 			win[idx].DrawSprited();
 			int uniwinY = 230;
 			idx = 15;
@@ -1249,8 +1244,8 @@ public static partial class GameGlobals
 			// The logos drop in along a parabola, (t−k)²/2 + y−70, and are clamped at their rest y
 			// once t passes the vertex k. Before the vertex they come from above and pass through
 			// rest−70.
-			win[idx].py = Mathf.Pow(introMeter - 40, 2f) / 2f + (float)uniwinY - 70f;
-			if (introMeter > 40 && win[idx].py > (float)uniwinY)
+			win[idx].py = Mathf.Pow(introMeter - 40, 2f) / 2f + uniwinY - 70f;
+			if (introMeter > 40 && win[idx].py > uniwinY)
 			{
 				win[idx].py = uniwinY;
 			}
@@ -1261,8 +1256,8 @@ public static partial class GameGlobals
 			win[idx].gr = GUNITYLOGO;
 			win[idx].animp = 0;
 			win[idx].px = ScreenWidth / 2 - 90;
-			win[idx].py = Mathf.Pow(introMeter - 150, 2f) / 2f + (float)logoY - 70f;
-			if (introMeter > 150 && win[idx].py > (float)logoY)
+			win[idx].py = Mathf.Pow(introMeter - 150, 2f) / 2f + logoY - 70f;
+			if (introMeter > 150 && win[idx].py > logoY)
 			{
 				win[idx].py = logoY;
 			}
@@ -1273,8 +1268,8 @@ public static partial class GameGlobals
 			win[idx].gr = GUNITYLOGO;
 			win[idx].animp = 1;
 			win[idx].px = ScreenWidth / 2 - 10;
-			win[idx].py = Mathf.Pow(introMeter - 160, 2f) / 2f + (float)logoTextY - 70f;
-			if (introMeter > 160 && win[idx].py > (float)logoTextY)
+			win[idx].py = Mathf.Pow(introMeter - 160, 2f) / 2f + logoTextY - 70f;
+			if (introMeter > 160 && win[idx].py > logoTextY)
 			{
 				win[idx].py = logoTextY;
 			}
@@ -1295,7 +1290,7 @@ public static partial class GameGlobals
 			// intro units (80 px) after the previous one. A button only becomes tappable once it
 			// has reached its row.
 			win[idx].py = 850 + (iconSlideBase - introMeter * 4) * 2;
-			if (win[idx].py < (float)upperRowY)
+			if (win[idx].py < upperRowY)
 			{
 				win[idx].py = upperRowY;
 				int startTapWidth = 96;
@@ -1317,7 +1312,7 @@ public static partial class GameGlobals
 			win[idx].animp = 10;
 			win[idx].px = upperRowX + iconSpacing * 3 * FxScale;
 			win[idx].py = 850 + (iconSlideBase + iconStagger - introMeter * 4) * 2;
-			if (win[idx].py < (float)upperRowY)
+			if (win[idx].py < upperRowY)
 			{
 				win[idx].py = upperRowY;
 				int optionTapWidth = 96;
@@ -1336,7 +1331,7 @@ public static partial class GameGlobals
 			win[idx].animp = 1;
 			win[idx].px = lowerRowX + iconSpacing * 1 * FxScale;
 			win[idx].py = 850 + (iconSlideBase + iconStagger * 2 - introMeter * 4) * 2;
-			if (win[idx].py < (float)lowerRowY)
+			if (win[idx].py < lowerRowY)
 			{
 				win[idx].py = lowerRowY;
 				int rankingTapWidth = 96;
@@ -1354,7 +1349,7 @@ public static partial class GameGlobals
 			win[idx].animp = 9;
 			win[idx].px = lowerRowX + iconSpacing * 3 * FxScale;
 			win[idx].py = 850 + (iconSlideBase + iconStagger * 3 - introMeter * 4) * 2;
-			if (win[idx].py < (float)lowerRowY)
+			if (win[idx].py < lowerRowY)
 			{
 				win[idx].py = lowerRowY;
 				int dataTapWidth = 96;
@@ -1373,7 +1368,7 @@ public static partial class GameGlobals
 			win[idx].animp = 2;
 			win[idx].px = lowerRowX + iconSpacing * 5 * FxScale;
 			win[idx].py = 850 + (iconSlideBase + iconStagger * 4 - introMeter * 4) * 2;
-			if (win[idx].py < (float)lowerRowY)
+			if (win[idx].py < lowerRowY)
 			{
 				win[idx].py = lowerRowY;
 				int wallTapWidth = 96;
