@@ -1057,10 +1057,10 @@ public static partial class GameGlobals
         tcolb1[gr].py2 = 32f;
         for (var stageIndex = 0; stageIndex < MAX_STAGE; stageIndex++)
         {
-            // Every stage starts switched off ('\0'). Only player 0 is switched on below.
-            StageOnFlag[stageIndex] = '\0';
+            // Every stage starts switched off. Only player 0 is switched on below.
+            StageOnFlag[stageIndex] = FALSE;
         }
-        Players[0].OnFlag = '\x0001';
+        Players[0].OnFlag = TRUE;
         // The player graphic depends on jikimeter, which this method does not set, so it must
         // already hold its value when InitData runs.
         if (jikimeter == MOEKA)

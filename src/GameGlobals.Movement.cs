@@ -1,8 +1,5 @@
-using UnityEngine;
-
 public static partial class GameGlobals {
 
-	// Method to handle the main logic
 	public static void fixedmain() {
 		int itemIndex;
 		int enemyIndex;

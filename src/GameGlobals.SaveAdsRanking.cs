@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using System.Linq;
-using System.Security.Cryptography;
 using Kayac.Lobi.SDK;
 
 public static partial class GameGlobals

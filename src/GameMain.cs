@@ -8,7 +8,7 @@ public class GameMain : MonoBehaviour {
 
 	public void Start(){
 		// A 480-high virtual screen; its width follows the device between 4:3 and 16:9.
-		GameGlobals.ScreenWidth=Mathf.Clamp(Screen.width*480/Screen.height,GameGlobals.fx43,GameGlobals.SCW);
+		GameGlobals.ScreenWidth=Mathf.Clamp(Screen.width*GameGlobals.SCREEN_HEIGHT/Screen.height,GameGlobals.fx43,GameGlobals.SCW);
 		GameGlobals.Android=Application.platform==RuntimePlatform.Android;
 		// The ads are placed in device pixels.
 		GameGlobals.devicex=Screen.width;
